@@ -556,6 +556,15 @@ public class AVIPlayer : VclComponent
 	[Description("Specifies the clock source - internal or external.")]
 	public	ClockSource	ClockSource
 	{
+		get 
+		{
+			if ( __VCL_TMP_Storage__ != null )
+				return __VCL_TMP_Storage__.ClockSource.Get();
+			if( Get_Own_Handle() != 0 )
+				return (ClockSource)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ClockSource" );
+				
+			return ClockSource.Internal;
+		}
 		set 
 		{
 			if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )

@@ -39,6 +39,10 @@ namespace VLAVIPlayer
    {
     ClearReff(aHandle, aEventName);
    }
+   else
+   {
+    mCallBack = aDelegate;
+   }
   }
   public void CheckReff(int aHandle, string aEventName, Ixvotix.VideoLab.ProgressEvent aDelegate)
   {
@@ -77,6 +81,10 @@ namespace VLAVIPlayer
    {
     ClearReff(aHandle, aEventName);
    }
+   else
+   {
+    mCallBack = aDelegate;
+   }
   }
   public void CheckReff(int aHandle, string aEventName, System.EventHandler aDelegate)
   {
@@ -110,6 +118,10 @@ namespace VLAVIPlayer
    if ((object)(aDelegate) == null)
    {
     ClearReff(aHandle, aEventName);
+   }
+   else
+   {
+    mCallBack = aDelegate;
    }
   }
   public void CheckReff(int aHandle, string aEventName, Ixvotix.SignalLab.TextCaptionEvent aDelegate)
@@ -149,6 +161,10 @@ namespace VLAVIPlayer
    if ((object)(aDelegate) == null)
    {
     ClearReff(aHandle, aEventName);
+   }
+   else
+   {
+    mCallBack = aDelegate;
    }
   }
   public void CheckReff(int aHandle, string aEventName, Ixvotix.SignalLab.ErrorEvent aDelegate)

@@ -40,13 +40,17 @@ namespace Ixvotix
                     }
                     /// <summary>
                     /// The native registration is cleared only when no delegate remains; a non-null
-                    /// delegate leaves it in place.
+                    /// delegate replaces the stored one.
                     /// </summary>
                     public void RemoveReff(int aHandle, string aEventName, Ixvotix.VideoLab.AVITextCaption aDelegate)
                     {
                         if (aDelegate == null)
                         {
                             ClearReff(aHandle, aEventName);
+                        }
+                        else
+                        {
+                            mCallBack = aDelegate;
                         }
                     }
                     /// <summary>

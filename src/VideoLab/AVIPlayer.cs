@@ -243,6 +243,8 @@ public class AVIPlayer : VclComponent
 				LStorage.ClockSource.Set( ClockSource );
 				LStorage.PumpAudio.Set( PumpAudio );
 				LStorage.InitialFrame.Set( InitialFrame );
+				LStorage.CurrentTime.Set( CurrentTime );
+				LStorage.CurrentFrame.Set( CurrentFrame );
 			}
 
 			// The snapshot above is read through the getters while this field is still null, so
@@ -291,6 +293,10 @@ public class AVIPlayer : VclComponent
 					PumpAudio = LStorage.PumpAudio.Get();
 				if( LStorage.InitialFrame.IsAssigned() )
 					InitialFrame = LStorage.InitialFrame.Get();
+				if( LStorage.CurrentTime.IsAssigned() )
+					CurrentTime = LStorage.CurrentTime.Get();
+				if( LStorage.CurrentFrame.IsAssigned() )
+					CurrentFrame = LStorage.CurrentFrame.Get();
 				
 				// The storage is disposed only if its type implements IDisposable; otherwise the
 				// cast yields null and nothing is called.
@@ -838,9 +844,9 @@ public class AVIPlayer : VclComponent
 		__m_VCL_OnErrorDispatch = new Ixvotix.VideoLab.Native.VLAVIPlayer._ErrorEvent_( this );
 		
 		// The previous segment leaves the child list first, so only one child is registered under
-		// the name "PlaySegment".
+		// the name "PlaySegment"; the new one takes over its values.
 		Remove_VCL_Child( __m_VCL_PlaySegment );
-		__m_VCL_PlaySegment = new AVIPlayerSegment( this, "PlaySegment" );
+		__m_VCL_PlaySegment = new AVIPlayerSegment( this, "PlaySegment", __m_VCL_PlaySegment );
 		
 		__m_VCL_OutputPin = new SourcePin( this, "OutputPin" );
 		Pin.OWPinRegister( OutputPin );

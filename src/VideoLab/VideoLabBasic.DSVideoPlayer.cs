@@ -54,6 +54,8 @@ public class DSVideoPlayer : Vcl.VclComponent
 				TMP.Loop.Set( Loop );
 				TMP.FileName.Set( FileName );
 				TMP.RestartOnNewFile.Set( RestartOnNewFile );
+				TMP.CurrentTime.Set( CurrentTime );
+				TMP.CurrentFrame.Set( CurrentFrame );
 			}
 
 			__VCL_TMP_Storage__ = TMP;
@@ -106,6 +108,12 @@ public class DSVideoPlayer : Vcl.VclComponent
 					
 				if( TMP.RestartOnNewFile.IsAssigned() )
 					RestartOnNewFile = TMP.RestartOnNewFile.Get();
+					
+				if( TMP.CurrentTime.IsAssigned() )
+					CurrentTime = TMP.CurrentTime.Get();
+					
+				if( TMP.CurrentFrame.IsAssigned() )
+					CurrentFrame = TMP.CurrentFrame.Get();
 					
 				if( TMP is IDisposable )
 				    (TMP as IDisposable).Dispose();
@@ -906,10 +914,20 @@ public DSVideoPlayer(System.ComponentModel.IComponent root, bool FormInitSection
 	[ DesignerSerializationVisibility ( DesignerSerializationVisibility.Visible ) ]
 	[ Browsable ( true ) ]
 	[ Description ( "Specifies the clock source - internal or external." ),
-	  DefaultValue( ClockSource.eiStandAlone ),
+	  DefaultValue( Ixvotix.SignalLab.ClockSource.Internal ),
 	  Editor( typeof( Ixvotix.Design.VideoLabBasic.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ) ) ]
 	public Ixvotix.SignalLab.ClockSource ClockSource
 	{
+		get
+		{
+			if( __VCL_TMP_Storage__ != null )
+				return __VCL_TMP_Storage__.ClockSource.Get();
+
+			if( Get_Own_Handle() != 0 )
+				return ( Ixvotix.SignalLab.ClockSource )Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ClockSource" );
+
+			return Ixvotix.SignalLab.ClockSource.Internal;
+		}
 		set
 		{
 			if(( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ))

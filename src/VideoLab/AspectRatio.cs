@@ -103,7 +103,7 @@ namespace Ixvotix.VideoLab
 		[Description( "Specifies the aspect ratio mode." )]
 		public AspectRatioMode Mode
 		{
-			// There is no getter, so Mode can be written but not read back through this property.
+			get { return ( __VCL_TMP_Storage__ != null ) ? __VCL_TMP_Storage__.Mode.Get() : ( Get_Own_Handle() == 0 ) ? AspectRatioMode.VIDEO : (AspectRatioMode)Vcl.Native.Access.VCL_GetIntegerProperty ( Get_VCL_Handle(), "Mode" ); }
 			set
 			{
 				// Without a handle the value must be buffered, so storage is created on first

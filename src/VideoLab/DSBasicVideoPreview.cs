@@ -165,8 +165,8 @@ namespace Ixvotix.VideoLab
                 // every call.
                 if(__VCL_m_PreviewDock != value)
                 {
-                    if(value != null)
-                        ((Vcl.VclControl)value)._RemoveCompLink(this);
+                    if(__VCL_m_PreviewDock != null)
+                        ((Vcl.VclControl)__VCL_m_PreviewDock)._RemoveCompLink(this);
 
                     __VCL_m_PreviewDock = value;
                     

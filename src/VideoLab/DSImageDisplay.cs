@@ -20,7 +20,7 @@ namespace Ixvotix.VideoLab
 	[Designer(typeof(LocalControlDesigner))]
 	[Description("Video display component using DirectShow.")]
 	[ToolboxBitmap(typeof(DSImageDisplay))]
-	[TypeConverter( typeof(Ixvotix.Vcl.VCLCopmonentConverter))]
+	[TypeConverter( typeof(Vcl.VCLCopmonentConverter))]
 	public class DSImageDisplay : CommonImageDisplay
 	{
 		[Description("Occurs when the full screen is lost.")]
@@ -292,7 +292,7 @@ namespace Ixvotix.VideoLab
 				// Setting BackColor can change fInInit; the saved value is restored so loading the
 				// native color does not alter init state.
 				bool fInInitSaved = fInInit;
-					BackColor = Ixvotix.Vcl.Native.Access.GetFromColorVCL( Ixvotix.Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Color" ));
+					BackColor = Vcl.Native.Access.GetFromColorVCL( Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Color" ));
 				fInInit = fInInitSaved;
 			}
 			// Dispatchers are rebuilt on every initialisation, dropping any previously stored

@@ -121,6 +121,14 @@ namespace Ixvotix.VideoLab
     [System.ComponentModel.Editor(typeof(Ixvotix.Design.VideoLabBasic.LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor))]
     public VideoLab.TransparentSource TransparentSource
     {
+      get
+      {
+        TransparentSource __temp_result;
+        if(__VCL_TMP_Storage__ != null) __temp_result = __VCL_TMP_Storage__.TransparentSource.Get();
+        else if(Get_Own_Handle() != 0) __temp_result = (TransparentSource)Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "TransparentSource");
+        else __temp_result = TransparentSource.Bottom_Left;
+        return __temp_result;
+      }
       set
       {
         if((Get_Own_Handle() == 0) && (__VCL_TMP_Storage__ == null)) __VCL_TMP_Storage__ = new __VCL_TMP_STORAGE__();

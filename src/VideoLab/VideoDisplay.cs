@@ -602,6 +602,8 @@ namespace Ixvotix.VideoLab.Native.DSPreviewProps
 		{			
 			if( aDelegate == null )
 				ClearReff( aHandle, aEventName ); 
+			else
+				mCallBack = aDelegate;
 		}
 		
 		public void CheckReff(int aHandle, string aEventName, System.Windows.Forms.MouseEventHandler aDelegate)

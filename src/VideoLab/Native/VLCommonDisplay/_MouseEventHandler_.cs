@@ -24,6 +24,8 @@ namespace Ixvotix.VideoLab.Native.VLCommonDisplay
             // handler was removed.
             if( aDelegate == null )
                 ClearReff( aHandle, aEventName );
+            else
+                mCallBack = aDelegate;
         }
 
         public void CheckReff( int aHandle, String aEventName, System.Windows.Forms.MouseEventHandler aDelegate )

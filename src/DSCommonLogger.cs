@@ -39,7 +39,7 @@ namespace VideoLab
         protected void _VCL_InitializeDefaults( bool FormInitSection )
         {
             __m_VCL_Graph = new Ixvotix.AudioLab.DSGraph( this, "Graph" );
-            base._VCL_InitializeDefaults( FormInitSection );
+            base._VCL_InitializeDefaults( FormInitSection, true );
         }
 
         public DSCommonLogger( bool FormInitSection ) : base( FormInitSection )

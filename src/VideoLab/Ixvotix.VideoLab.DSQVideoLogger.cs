@@ -48,6 +48,8 @@ namespace VLDSVideoPlayer
 			// place.
 			if( aDelegate == null )
 				ClearReff( aHandle, aEventName );
+			else
+				mCallBack = aDelegate;
 		}
 
 		public void CheckReff( int aHandle, string aEventName, ProgressEvent aDelegate )
@@ -88,6 +90,8 @@ namespace VLDSVideoPlayer
 		{
 			if( aDelegate == null )
 				ClearReff( aHandle, aEventName );
+			else
+				mCallBack = aDelegate;
 		}
 
 		public void CheckReff( int aHandle, string aEventName, EventHandler aDelegate )
@@ -127,6 +131,8 @@ namespace VLDSVideoPlayer
 		{
 			if( aDelegate == null )
 				ClearReff( aHandle, aEventName );
+			else
+				mCallBack = aDelegate;
 		}
 
 		public void CheckReff( int aHandle, string aEventName, Ixvotix.SignalLab.TextCaptionEvent aDelegate )

@@ -120,6 +120,14 @@ public class AVILogger : Ixvotix.VideoLab.CommonLogger
 	[System.ComponentModel.Description("Number of bits for the logging.")]
 	public ColorBits ColorBits
 	{
+		get
+		{
+			if( __VCL_TMP_Storage__ != null )
+				return __VCL_TMP_Storage__.ColorBits.Get();
+			if( Get_Own_Handle() != 0 )
+				return (ColorBits)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ColorBits" );
+			return Ixvotix.VideoLab.ColorBits._Maximum;
+		}
 		set 
 		{
 			// Without a handle, setting creates storage so the value survives until the native

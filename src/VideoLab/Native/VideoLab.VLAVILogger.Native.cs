@@ -32,7 +32,8 @@ namespace Ixvotix.VideoLab.Native
 				// The native hook is cleared only once no managed handlers remain.
 				if( aDelegate == null )
 					ClearReff( aHandle, aEventName );
-        
+				else
+					mCallBack = aDelegate;
 			}
         
 			public void CheckReff( int aHandle, string aEventName, Ixvotix.SignalLab.ErrorEvent aDelegate )

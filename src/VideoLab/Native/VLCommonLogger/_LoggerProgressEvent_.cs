@@ -41,10 +41,12 @@ public class _LoggerProgressEvent_: _LoggerProgressEventBase_
 	public void RemoveReff( int aHandle, string aEventName, Ixvotix.VideoLab.LoggerProgressEvent aDelegate )
 	{ 
 
-		// The native hook is cleared only when no handlers remain. Otherwise the earlier
-		// registration stays in place.
+		// The native hook is cleared only when no handlers remain. Otherwise the registration
+		// stays in place and calls the remaining handlers.
 		if( aDelegate == null )
 			base.ClearReff( aHandle, aEventName );
+		else
+			mCallBack = aDelegate;
 	}
 
 	/// <summary>

@@ -21,6 +21,12 @@ namespace Example
 			( (System.ComponentModel.ISupportInitialize)( this.imageDisplay ) ).BeginInit();
 			( (System.ComponentModel.ISupportInitialize)( this.previewDock ) ).BeginInit();
 			// end displays
+			// loggers
+			this.aviLogger1 = new Ixvotix.VideoLab.AVILogger( this.components );
+			this.dsVideoLogger1 = new Ixvotix.VideoLab.DSVideoLogger( this.components );
+			( (System.ComponentModel.ISupportInitialize)( this.aviLogger1 ) ).BeginInit();
+			( (System.ComponentModel.ISupportInitialize)( this.dsVideoLogger1 ) ).BeginInit();
+			// end loggers
 			this.SuspendLayout();
 			// displays
 			// 
@@ -36,6 +42,17 @@ namespace Example
 			this.previewDock.Name = "previewDock";
 			this.previewDock.Size = new System.Drawing.Size( 240, 480 );
 			// end displays
+			// loggers
+			// 
+			// aviLogger1
+			// 
+			this.aviLogger1.FileName = "recording.avi";
+			// 
+			// dsVideoLogger1
+			// 
+			this.dsVideoLogger1.Enabled = false;
+			this.dsVideoLogger1.FileName = "recording.wmv";
+			// end loggers
 			// 
 			// MainForm
 			// 
@@ -48,6 +65,10 @@ namespace Example
 			( (System.ComponentModel.ISupportInitialize)( this.imageDisplay ) ).EndInit();
 			( (System.ComponentModel.ISupportInitialize)( this.previewDock ) ).EndInit();
 			// end displays
+			// loggers
+			( (System.ComponentModel.ISupportInitialize)( this.aviLogger1 ) ).EndInit();
+			( (System.ComponentModel.ISupportInitialize)( this.dsVideoLogger1 ) ).EndInit();
+			// end loggers
 			this.ResumeLayout( false );
 		}
 
@@ -55,5 +76,9 @@ namespace Example
 		private Ixvotix.VideoLab.ImageDisplay imageDisplay;
 		private Ixvotix.VideoLab.DSVideoPreviewDock previewDock;
 		// end displays
+		// loggers
+		private Ixvotix.VideoLab.AVILogger aviLogger1;
+		private Ixvotix.VideoLab.DSVideoLogger dsVideoLogger1;
+		// end loggers
 	}
 }

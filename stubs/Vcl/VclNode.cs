@@ -17,6 +17,7 @@ namespace Vcl
 	/// <summary>A child setting object, as its owner drives it.</summary>
 	internal interface IVclChild
 	{
+		bool Named { get; }
 		void VCL_PopulateStorage( bool InvalidateHandle );
 		void VCL_PopulateFromStorage();
 		void VCL_DestroyIntStorge();
@@ -68,9 +69,16 @@ namespace Vcl
 				m_Children.Add( item );
 		}
 
+		/// <summary>
+		/// A child bound by name that is taken off, as a component does when it rebuilds its setting
+		/// objects in MakeVCLInstance, first hands its staged values to the native sub-object, where
+		/// the child that replaces it reads them.
+		/// </summary>
 		internal void Remove( object child )
 		{
-			m_Children.Remove( child as IVclChild );
+			IVclChild item = child as IVclChild;
+			if( m_Children.Remove( item ) && item.Named )
+				item.VCL_PopulateFromStorage();
 		}
 
 		internal void PopulateStorage( bool InvalidateHandle )
@@ -95,7 +103,7 @@ namespace Vcl
 		internal void Close( object self )
 		{
 			if( Owner != null )
-				Owner.Node.Remove( self );
+				Owner.Node.m_Children.Remove( self as IVclChild );
 
 			if( ClassName != null )
 				NativeEngine.Destroy( Handle );

@@ -14,6 +14,8 @@ namespace Vcl
 
 		VclNode IVclOwner.Node { get { return m_Node; } }
 
+		bool IVclChild.Named { get { return m_Node.Name != null; } }
+
 		public VclProperty() { }
 
 		public VclProperty( int handle ) { m_Node.Handle = handle; }

@@ -49,6 +49,30 @@ namespace VideoLab.Tests
 		}
 
 		[Fact]
+		public void SettingObjectsKeepTheirValuesWhenEndInitRebuildsThem()
+		{
+			using( var container = new Container() )
+			{
+				var player = new AVIPlayer( container );
+				var logger = new AVILogger( container );
+				( (ISupportInitialize)player ).BeginInit();
+				( (ISupportInitialize)logger ).BeginInit();
+				player.PlaySegment.StopFrame = 42;
+				logger.Compression.Enabled = true;
+				logger.Compression.Compressions.Add().Compressor = "XVID";
+				( (ISupportInitialize)player ).EndInit();
+				( (ISupportInitialize)logger ).EndInit();
+
+				Assert.Equal( 42, player.PlaySegment.StopFrame );
+				Assert.Equal( 42, NativeEngine.Get<int>( NativeEngine.GetChild( player.Get_Own_Handle(), "PlaySegment" ), "StopFrame" ) );
+				Assert.True( logger.Compression.Enabled );
+				Assert.Equal( "XVID", logger.Compression.Compressions[ 0 ].Compressor );
+				logger.Compression.Compressions.Add();
+				Assert.Equal( 2, logger.Compression.Compressions.Count );
+			}
+		}
+
+		[Fact]
 		public void DisposeDestroysTheNativeObjectOnce()
 		{
 			var player = new AVIPlayer();

@@ -44,7 +44,7 @@ namespace VideoLab
         {
             __m_VCL_MaskSize = new MaskSize( this, "MaskSize" );
             __m_VCL_Anchor = new Point( this, "Anchor" );
-            base._VCL_InitializeDefaults( FormInitSection );
+            base._VCL_InitializeDefaults( FormInitSection, true );
         }
 
         public CommonROIMatrixFilter( bool FormInitSection ) : base( FormInitSection )

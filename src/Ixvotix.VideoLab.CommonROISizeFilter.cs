@@ -91,8 +91,25 @@ namespace VideoLab
     [System.ComponentModel.Browsable( true )]
     public   Ixvotix.VideoLab.InterpolationType InterpolationType
     {
-      // Write-only here; VCL_PopulateStorage reads it, so the getter comes from the base or
-      // elsewhere.
+      get
+      {
+        Ixvotix.VideoLab.InterpolationType VCL_Result;
+        if( __VCL_TMP_Storage__ != null )
+        {
+          VCL_Result = (  __VCL_TMP_Storage__.InterpolationType.Get() );
+        }
+        else if( Get_Own_Handle() != (  0 ) )
+        {
+          int __VCL_TMP_PROP_VALUE = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle() , "InterpolationType" ) ;
+          VCL_Result = ( (  Ixvotix.VideoLab.InterpolationType ) ( __VCL_TMP_PROP_VALUE ) );
+        }
+        else
+        {
+          VCL_Result = (  Ixvotix.VideoLab.InterpolationType.Linear );
+        }
+
+        return VCL_Result ;
+      }
       set
       {
         if( ( Get_Own_Handle() == (  0 ) ) && ( __VCL_TMP_Storage__ == null ) )

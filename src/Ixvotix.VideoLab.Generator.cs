@@ -210,8 +210,25 @@ namespace VideoLab
     [System.ComponentModel.Browsable( true )]
     public   Ixvotix.SignalLab.ClockSource ClockSource
     {
-      // Write-only here: the constructors and populate methods read this property, so a getter is
-      // expected from the base or elsewhere.
+      get
+      {
+        Ixvotix.SignalLab.ClockSource VCL_Result;
+        if( __VCL_TMP_Storage__ != null )
+        {
+          VCL_Result = (  __VCL_TMP_Storage__.ClockSource.Get() );
+        }
+        else if( Get_Own_Handle() != (  0 ) )
+        {
+          int __VCL_TMP_PROP_VALUE = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle() , "ClockSource" ) ;
+          VCL_Result = ( (  Ixvotix.SignalLab.ClockSource ) ( __VCL_TMP_PROP_VALUE ) );
+        }
+        else
+        {
+          VCL_Result = (  Ixvotix.SignalLab.ClockSource.Internal );
+        }
+
+        return VCL_Result ;
+      }
       set
       {
         if( ( Get_Own_Handle() == (  0 ) ) && ( __VCL_TMP_Storage__ == null ) )

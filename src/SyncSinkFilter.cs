@@ -74,6 +74,18 @@ public override void VCL_PopulateFromStorage()
 [System.ComponentModel.Browsable( true ) ]
 public Ixvotix.SignalLab.SynchronizeType SynchronizeType
 {
+	get
+	{
+		if( __VCL_TMP_Storage__ != null )
+		{
+			return ((__T_VCL_TMP_STORAGE__)__VCL_TMP_Storage__).SynchronizeType.Get();
+		}
+		if( Get_Own_Handle() != 0 )
+		{
+			return (Ixvotix.SignalLab.SynchronizeType)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "SynchronizeType" );
+		}
+		return Ixvotix.SignalLab.SynchronizeType.None;
+	} // get
 	set
 	{
 		// Without a handle, the first write creates storage to keep the value.

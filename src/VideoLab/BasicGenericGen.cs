@@ -94,6 +94,19 @@ private class __T_VCL_TMP_STORAGE__
 	[System.ComponentModel.Description( "Specifies the video format for the generator." )]
 	public VideoFormat VideoFormat
 	{
+		get
+		{
+			VideoFormat __fp_result;
+
+			if( __VCL_TMP_Storage__ != null )
+			__fp_result = __VCL_TMP_Storage__.VideoFormat.Get(); else
+			if( Get_Own_Handle() != 0 )
+			__fp_result = (VideoFormat)Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "VideoFormat");
+			else
+			__fp_result = Ixvotix.VideoLab.VideoFormat.C570x576i50;
+
+			return __fp_result;
+		}
 		set
 		{
 			if( Get_Own_Handle() == 0 )

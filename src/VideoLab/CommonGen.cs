@@ -265,10 +265,6 @@ private class __T_VCL_TMP_STORAGE__
 	}	// PumpPriority
 
 
-	/// <summary>
-	/// This property has only a setter; the value can be stored or sent to the native side, but it
-	/// cannot be read back.
-	/// </summary>
 	[System.ComponentModel.DefaultValue( Ixvotix.SignalLab.ClockSource.Internal )]
 	[System.ComponentModel.Editor( typeof( Ixvotix.Design.VideoLabBasic.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ) )]
 	[System.ComponentModel.Browsable( true )]
@@ -276,6 +272,19 @@ private class __T_VCL_TMP_STORAGE__
 	[System.ComponentModel.Description( "Specifies the clock source - internal or external." )]
 	public Ixvotix.SignalLab.ClockSource ClockSource
 	{
+		get
+		{
+			Ixvotix.SignalLab.ClockSource __fp_result;
+
+			if( __VCL_TMP_Storage__ != null )
+			__fp_result = __VCL_TMP_Storage__.ClockSource.Get(); else
+			if( Get_Own_Handle() != 0 )
+			__fp_result = (Ixvotix.SignalLab.ClockSource)Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "ClockSource");
+			else
+			__fp_result = Ixvotix.SignalLab.ClockSource.Internal;
+
+			return __fp_result;
+		}
 		set
 		{
 			if( Get_Own_Handle() == 0 )

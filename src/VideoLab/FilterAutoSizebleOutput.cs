@@ -71,6 +71,16 @@ namespace Ixvotix.VideoLab
 		[System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Visible)]
 		public global::Ixvotix.VideoLab.AutoSizebleMode Mode
 		{
+			get
+			{
+				if( __VCL_TMP_Storage__ != null )
+					return __VCL_TMP_Storage__.Mode.Get();
+
+				if( Get_Own_Handle() != 0 )
+					return (global::Ixvotix.VideoLab.AutoSizebleMode)global::Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Mode" );
+
+				return (global::Ixvotix.VideoLab.AutoSizebleMode)0;
+			}
 			// With no handle, storage is created on demand so the value is kept; otherwise the
 			// value goes to the buffer if one exists, or straight to the native property as an
 			// int.

@@ -29,7 +29,7 @@ namespace Ixvotix.VideoLab
 			// Resolves to BasicStartGenericFilter's two-argument overload, which builds the Start
 			// and Stop dispatchers.
 			_VCL_InitializeDefaults( FormInitSection, true );
-			__m_VCL_ProcessDataDispatch = new Ixvotix.VideoLab.Native.SLGenericFilter._ProcessDataEvent_();
+			__m_VCL_ProcessDataDispatch = new Ixvotix.VideoLab.Native.SLGenericFilter._ProcessDataEvent_( this );
 		}
 
 		public override /* virtual */ void VCL_PopulateFromStorage()

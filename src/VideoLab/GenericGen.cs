@@ -49,7 +49,7 @@ public class GenericGen : BasicGenericGen
 		base.OpenVcl("TVLGenericVCGen", FormInitSection, __temp_1 != 0 ? true : false);
 		_VCL_InitializeDefaults(FormInitSection, true);
 		// The dispatcher is created last; handlers added before this point would find it null.
-		__m_VCL_GenerateDispatch = (Ixvotix.VideoLab.Native.VLGenericGen._GenerateEvent_)(new Ixvotix.VideoLab.Native.VLGenericGen._GenerateEvent_());
+		__m_VCL_GenerateDispatch = (Ixvotix.VideoLab.Native.VLGenericGen._GenerateEvent_)(new Ixvotix.VideoLab.Native.VLGenericGen._GenerateEvent_(this));
 	}
 
 

@@ -108,6 +108,14 @@ namespace Ixvotix.VideoLab
     [System.ComponentModel.Browsable(true)]
     public VideoFormat Format
     {
+      get
+      {
+        VideoFormat __temp_result;
+        if(__VCL_TMP_Storage__ != null) __temp_result = __VCL_TMP_Storage__.Format.Get();
+        else if(Get_Own_Handle() != 0) __temp_result = (VideoFormat)Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Format");
+        else __temp_result = VideoFormat.RGBA;
+        return __temp_result;
+      }
       set
       {
         // Same routing as AutoSelect. The native side receives the enum's integer value, e.g. a

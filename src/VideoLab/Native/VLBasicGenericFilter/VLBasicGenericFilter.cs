@@ -224,6 +224,16 @@ namespace Ixvotix.VideoLab
 		{
 			get
 			{
+				if( __VCL_TMP_Storage__ != null )
+				{
+					return __VCL_TMP_Storage__.SynchronizeType.Get();
+				}
+
+				if( Get_Own_Handle() != 0 )
+				{
+					return (Ixvotix.SignalLab.SynchronizeType) Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "SynchronizeType" );
+				}
+
 				return Ixvotix.SignalLab.SynchronizeType.sltSynchronizeOff;
 			}
 

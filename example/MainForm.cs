@@ -9,5 +9,11 @@ namespace Example
 		{
 			InitializeComponent();
 		}
+
+		// filters: the filter passes each buffer it receives on through its output pin.
+		void genericFilter1_ProcessData( object Sender, Ixvotix.VideoLab.VideoProcessDataEventArgs Args )
+		{
+			genericFilter1.SendData( Args.InBuffer );
+		}
 	}
 }

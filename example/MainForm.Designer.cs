@@ -27,6 +27,26 @@ namespace Example
 			( (System.ComponentModel.ISupportInitialize)( this.aviLogger1 ) ).BeginInit();
 			( (System.ComponentModel.ISupportInitialize)( this.dsVideoLogger1 ) ).BeginInit();
 			// end loggers
+			// filters: a generator feeding a user defined filter
+			this.genericGen1 = new Ixvotix.VideoLab.GenericGen( this.components );
+			this.genericFilter1 = new Ixvotix.VideoLab.GenericFilter( this.components );
+			( (System.ComponentModel.ISupportInitialize)( this.genericGen1 ) ).BeginInit();
+			( (System.ComponentModel.ISupportInitialize)( this.genericFilter1 ) ).BeginInit();
+			// 
+			// genericGen1
+			// 
+			this.genericGen1.FrameRate = 25F;
+			this.genericGen1.ImageSize.Width = ( (ushort)( 320 ) );
+			this.genericGen1.ImageSize.Height = ( (ushort)( 240 ) );
+			this.genericGen1.VideoFormat = Ixvotix.VideoLab.VideoFormat.RGB;
+			this.genericGen1.OutputPin.Connect( this.genericFilter1.InputPin );
+			// 
+			// genericFilter1
+			// 
+			this.genericFilter1.ProcessData += new Ixvotix.VideoLab.VideoProcessDataEvent( this.genericFilter1_ProcessData );
+			this.genericFilter1.OutputPin.Connect( this.imageDisplay.InputPin );
+			this.genericFilter1.OutputPin.Connect( this.aviLogger1.InputPin );
+			// end filters
 			this.SuspendLayout();
 			// displays
 			// 
@@ -69,6 +89,10 @@ namespace Example
 			( (System.ComponentModel.ISupportInitialize)( this.aviLogger1 ) ).EndInit();
 			( (System.ComponentModel.ISupportInitialize)( this.dsVideoLogger1 ) ).EndInit();
 			// end loggers
+			// filters
+			( (System.ComponentModel.ISupportInitialize)( this.genericGen1 ) ).EndInit();
+			( (System.ComponentModel.ISupportInitialize)( this.genericFilter1 ) ).EndInit();
+			// end filters
 			this.ResumeLayout( false );
 		}
 
@@ -80,5 +104,9 @@ namespace Example
 		private Ixvotix.VideoLab.AVILogger aviLogger1;
 		private Ixvotix.VideoLab.DSVideoLogger dsVideoLogger1;
 		// end loggers
+		// filters
+		private Ixvotix.VideoLab.GenericGen genericGen1;
+		private Ixvotix.VideoLab.GenericFilter genericFilter1;
+		// end filters
 	}
 }

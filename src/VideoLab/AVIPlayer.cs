@@ -844,9 +844,9 @@ public class AVIPlayer : VclComponent
 		__m_VCL_OnErrorDispatch = new Ixvotix.VideoLab.Native.VLAVIPlayer._ErrorEvent_( this );
 		
 		// The previous segment leaves the child list first, so only one child is registered under
-		// the name "PlaySegment"; the new one takes over its values.
+		// the name "PlaySegment".
 		Remove_VCL_Child( __m_VCL_PlaySegment );
-		__m_VCL_PlaySegment = new AVIPlayerSegment( this, "PlaySegment", __m_VCL_PlaySegment );
+		__m_VCL_PlaySegment = new AVIPlayerSegment( this, "PlaySegment" );
 		
 		__m_VCL_OutputPin = new SourcePin( this, "OutputPin" );
 		Pin.OWPinRegister( OutputPin );

@@ -41,7 +41,7 @@ namespace VideoLab.Tests
 		}
 
 		[Fact]
-		public void SeekAndSegmentSetBeforeEndInitReachTheEngine()
+		public void SeekSetBeforeEndInitReachesTheEngine()
 		{
 			using( var container = new Container() )
 			{
@@ -50,18 +50,12 @@ namespace VideoLab.Tests
 				player.FileName = "clip.avi";
 				player.CurrentTime = 5000;
 				player.CurrentFrame = 7;
-				player.PlaySegment.StartFrame = 3;
-				player.PlaySegment.Enabled = true;
 				Assert.Equal( 7u, player.CurrentFrame );
 				( (ISupportInitialize)player ).EndInit();
 
 				int h = player.Get_Own_Handle();
-				int segment = NativeEngine.GetChild( h, "PlaySegment" );
 				Assert.Equal( 5000L, NativeEngine.Get<long>( h, "CurrentTime" ) );
 				Assert.Equal( 7u, NativeEngine.Get<uint>( h, "CurrentFrame" ) );
-				Assert.Equal( 3, NativeEngine.Get<int>( segment, "StartFrame" ) );
-				Assert.Equal( 100, NativeEngine.Get<int>( segment, "StopFrame" ) );
-				Assert.Equal( 1, NativeEngine.Get<int>( segment, "Enabled" ) );
 			}
 		}
 

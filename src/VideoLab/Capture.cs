@@ -38,11 +38,11 @@ public class Capture : VclComponent
 	OptionalDefaultAudioFormat __m_VCL_AudioFormat = null;
 	class __T_VCL_TMP_STORAGE__
 	{
-		public VclTmpStorage<int> DriverIndex = null;
-		public VclTmpStorage<string> DriverName = null;
-		public VclTmpStorage<bool> Enabled = null;
-		public VclTmpStorage<int> FramesPerSecond = null;
-		public VclTmpStorage<bool> Opened = null;
+		public VclTmpStorage<int> DriverIndex;
+		public VclTmpStorage<string> DriverName;
+		public VclTmpStorage<bool> Enabled;
+		public VclTmpStorage<int> FramesPerSecond;
+		public VclTmpStorage<bool> Opened;
 	} // __T_VCL_TMP_STORAGE__
 	__T_VCL_TMP_STORAGE__ __VCL_TMP_Storage__ = null;
 
@@ -70,6 +70,7 @@ public class Capture : VclComponent
 				tmp.DriverName.Set( DriverName );
 				tmp.Enabled.Set( Enabled );
 				tmp.FramesPerSecond.Set( FramesPerSecond );
+				tmp.Opened.Set( Opened );
 			}
 			__VCL_TMP_Storage__ = tmp;
 		}
@@ -100,6 +101,8 @@ public class Capture : VclComponent
 					Enabled = tmp.Enabled.Get();
 				if( tmp.FramesPerSecond.IsAssigned() )
 					FramesPerSecond = tmp.FramesPerSecond.Get();
+				if( tmp.Opened.IsAssigned() )
+					Opened = tmp.Opened.Get();
 				// Disposes the storage if it implements IDisposable; otherwise this line has no
 				// effect.
 				using( tmp as IDisposable ) {};
@@ -544,11 +547,11 @@ public class Capture : VclComponent
 		__m_VCL_OnStatusDispatch = new Ixvotix.VideoLab.Native.VLCapture._CaptureStatusEvent_( this );
 
 		// The old option child is removed before its replacement is created, so a second call
-		// never leaves two children under the same name.
+		// never leaves two children under the same name; the replacement takes over its values.
 		Remove_VCL_Child( __m_VCL_VideoSize );
-		__m_VCL_VideoSize = new OptionalVideoSize( this, "VideoSize" );
+		__m_VCL_VideoSize = new OptionalVideoSize( this, "VideoSize", __m_VCL_VideoSize );
 		Remove_VCL_Child( __m_VCL_AudioFormat );
-		__m_VCL_AudioFormat = new OptionalDefaultAudioFormat( this, "AudioFormat" );
+		__m_VCL_AudioFormat = new OptionalDefaultAudioFormat( this, "AudioFormat", __m_VCL_AudioFormat );
 
 		__m_VCL_OutputPin = new OpenWire.Proxy.SourcePin( this, "OutputPin" );
 		OpenWire.Proxy.Pin.OWPinRegister( OutputPin );

@@ -32,7 +32,11 @@ namespace Ixvotix.VideoLab
 				// Enabled is read back only when this object owns a handle. Otherwise the field
 				// stays unassigned.
 				if( Get_Own_Handle() != 0 )
+				{
 					tempStorage.Enabled.Set( Enabled );
+					tempStorage.Balance.Set( Balance );
+					tempStorage.Volume.Set( Volume );
+				}
 
 				__VCL_TMP_Storage__ = tempStorage;
 			}
@@ -54,6 +58,10 @@ namespace Ixvotix.VideoLab
 				// Only assigned values are pushed, so fields never set keep the native default.
 				if( tempStorage.Enabled.IsAssigned() )
 					Enabled = tempStorage.Enabled.Get();
+				if( tempStorage.Balance.IsAssigned() )
+					Balance = tempStorage.Balance.Get();
+				if( tempStorage.Volume.IsAssigned() )
+					Volume = tempStorage.Volume.Get();
 			}
 
 			base.VCL_PopulateFromStorage();
@@ -415,7 +423,10 @@ namespace Ixvotix.VideoLab
 		{
 			if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
 			{
+				__T_VCL_TMP_STORAGE__ tempStorage = __VCL_TMP_Storage__;
 				__VCL_TMP_Storage__ = null;
+				if( tempStorage.Mode.IsAssigned() )
+					Mode = tempStorage.Mode.Get();
 			}
 
 			base.VCL_PopulateFromStorage();
@@ -513,7 +524,17 @@ namespace Ixvotix.VideoLab
 		
 		public DSDigitalVideoMode Mode
 		{
-			// Write-only property. With no handle, the mode is held in storage.
+			// With no handle, the mode is held in storage.
+			get
+			{
+				if( __VCL_TMP_Storage__ != null )
+					return __VCL_TMP_Storage__.Mode.Get();
+
+				if( Get_Own_Handle() != 0 )
+					return TVLDSDigitalVideo.GetMode( Get_Own_Handle() );
+
+				return default( DSDigitalVideoMode );
+			}
 			set
 			{
 				if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )

@@ -9,7 +9,7 @@ namespace Ixvotix.VideoLab
 	/// Design-time collection editor for the capture device list; all editing behavior comes from
 	/// the generic base, bound here to the item and collection types.
 	/// </summary>
-	class DSVideoCaptureDeviceItemsCollectionEditor : Ixvotix.Vcl.VCLCustomCollectionEditor<DSVideoCaptureDeviceItems, DSVideoCaptureDeviceItem>
+	class DSVideoCaptureDeviceItemsCollectionEditor : Vcl.VCLCustomCollectionEditor<DSVideoCaptureDeviceItems, DSVideoCaptureDeviceItem>
 	{
 		public DSVideoCaptureDeviceItemsCollectionEditor( Type type ) : base( type )
 		{

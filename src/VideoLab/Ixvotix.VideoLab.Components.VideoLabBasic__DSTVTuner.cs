@@ -38,8 +38,6 @@ namespace Ixvotix.VideoLab
 			// handle the current device values are captured first.
 			if( Get_Own_Handle() != 0 )
 			{
-				// Format, InputType and Mode are read through getters not defined in this part of
-				// the class.
 				TempStorage.Format.Set( this.Format );
 				TempStorage.Channel.Set( this.Channel );
 				TempStorage.CountryCode.Set( this.CountryCode );
@@ -110,6 +108,16 @@ namespace Ixvotix.VideoLab
 	[System.ComponentModel.Editor( typeof( Ixvotix.Design.VideoLabBasic.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ) )]
 	public DSTVFormat Format
 	{
+		get
+		{
+			if( __VCL_TMP_Storage__ != null )
+				return __VCL_TMP_Storage__.Format.Get();
+
+			if(Get_Own_Handle() != 0 )
+				return  Ixvotix.VideoLab.Native.TVLDSTVTuner.GetFormat( Get_Own_Handle() );
+
+			return  DSTVFormat.pction_any;
+		}
 		set
 		{
 			// Without a handle the value must be buffered, so storage is created on first write;
@@ -289,6 +297,16 @@ namespace Ixvotix.VideoLab
 	[System.ComponentModel.Editor( typeof( Ixvotix.Design.VideoLabBasic.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ) )]
 	public DSTVInputType InputType
 	{
+		get
+		{
+			if( __VCL_TMP_Storage__ != null )
+				return __VCL_TMP_Storage__.InputType.Get();
+
+			if(Get_Own_Handle() != 0 )
+				return  Ixvotix.VideoLab.Native.TVLDSTVTuner.GetInputType( Get_Own_Handle() );
+
+			return  DSTVInputType.pction_cable;
+		}
 		set
 		{
 			if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )
@@ -309,6 +327,16 @@ namespace Ixvotix.VideoLab
 	[System.ComponentModel.Editor( typeof( Ixvotix.Design.VideoLabBasic.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ) )]
 	public DSTVMode Mode
 	{
+		get
+		{
+			if( __VCL_TMP_Storage__ != null )
+				return __VCL_TMP_Storage__.Mode.Get();
+
+			if(Get_Own_Handle() != 0 )
+				return  Ixvotix.VideoLab.Native.TVLDSTVTuner.GetMode( Get_Own_Handle() );
+
+			return  DSTVMode.pction_tv;
+		}
 		set
 		{
 			if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )

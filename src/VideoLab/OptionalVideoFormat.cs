@@ -90,7 +90,16 @@ namespace Ixvotix.VideoLab
 		[Editor(typeof(LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor))]
 		public VideoFormat VideoFormat
 		{
-			// Write-only property: values can be set but not read back here.
+			get
+			{
+				if( __VCL_TMP_Storage__ != null )
+					return __VCL_TMP_Storage__.VideoFormat.Get();
+
+				if( Get_Own_Handle() != 0 )
+					return (VideoFormat)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "VideoFormat" );
+
+				return VideoFormat.CUSTOM;
+			}
 			set
 			{
 				if(( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ))

@@ -32,11 +32,13 @@ public class _ErrorEvent_ : _ErrorEventBase_ {
 
   /// <summary>
   /// Only unhooks the native event once the managed delegate has become null, so removing one of
-  /// several handlers keeps the bridge alive.
+  /// several handlers keeps the bridge alive with the handlers that remain.
   /// </summary>
   public void RemoveReff( int aHandle, string aEventName, ErrorEvent aDelegate) {
     if ( aDelegate == null )
       ClearReff( aHandle, aEventName);
+    else
+      mCallBack = aDelegate;
   }
 
   public void CheckReff( int aHandle, string aEventName, ErrorEvent aDelegate) {
@@ -74,6 +76,8 @@ public class _WarningEvent_ : _WarningEventBase_ {
   public void RemoveReff( int aHandle, string aEventName, WarningEvent aDelegate) {
     if ( aDelegate == null )
       ClearReff( aHandle, aEventName);
+    else
+      mCallBack = aDelegate;
   }
 
   public void CheckReff( int aHandle, string aEventName, WarningEvent aDelegate) {
@@ -110,6 +114,8 @@ public class _CaptureStatusEvent_ : _CaptureStatusEventBase_ {
   public void RemoveReff( int aHandle, string aEventName, CaptureStatusEvent aDelegate) {
     if ( aDelegate == null )
       ClearReff( aHandle, aEventName);
+    else
+      mCallBack = aDelegate;
   }
 
   public void CheckReff( int aHandle, string aEventName, CaptureStatusEvent aDelegate) {

@@ -33,9 +33,11 @@ namespace Ixvotix.VideoLab.Native.VLDSCapture
 		{
 
 		    // The native registration is cleared only when null is passed. A non-null delegate
-		    // leaves both the registration and mCallBack as they are.
+		    // (the handlers that remain) replaces mCallBack.
 		    if( aDelegate == null )
 				ClearReff( aHandle, aEventName );				
+			else
+				mCallBack = aDelegate;
 
 		}
 				
@@ -83,6 +85,8 @@ namespace Ixvotix.VideoLab.Native.VLDSCapture
 
 		    if( aDelegate == null )
 				ClearReff( aHandle, aEventName );				
+			else
+				mCallBack = aDelegate;
 
 		}
 				

@@ -172,10 +172,4 @@ namespace Ixvotix.VideoLab.Native
 		public static int GetFirstField( int h ) { return NativeEngine.Get<int>( h, "FirstField" ); }
 		public static bool GetInterlaced( int h ) { return NativeEngine.Get<bool>( h, "Interlaced" ); }
 	}
-
-	public static class TVLBasicAspectRatio
-	{
-		public static uint GetHeight( int h ) { return NativeEngine.Get<uint>( h, "Height" ); }
-		public static uint GetWidth( int h ) { return NativeEngine.Get<uint>( h, "Width" ); }
-	}
 }

@@ -47,8 +47,10 @@ namespace Example
 			this.genericFilter1.OutputPin.Connect( this.imageDisplay.InputPin );
 			this.genericFilter1.OutputPin.Connect( this.aviLogger1.InputPin );
 			// end filters
-			// capture
+			// capture: a DirectShow capture feeding the display and previewed in the dock, and a driver capture
+			this.dsCapture1 = new Ixvotix.VideoLab.DSCapture( this.components );
 			this.capture1 = new Ixvotix.VideoLab.Capture( this.components );
+			( (System.ComponentModel.ISupportInitialize)( this.dsCapture1 ) ).BeginInit();
 			( (System.ComponentModel.ISupportInitialize)( this.capture1 ) ).BeginInit();
 			// end capture
 			this.SuspendLayout();
@@ -79,6 +81,14 @@ namespace Example
 			// end loggers
 			// capture
 			// 
+			// dsCapture1
+			// 
+			this.dsCapture1.VideoPreview.PreviewDock = this.previewDock;
+			this.dsCapture1.VideoSize.Current = false;
+			this.dsCapture1.VideoSize.Width = ( (uint)( 640 ) );
+			this.dsCapture1.VideoSize.Height = ( (uint)( 480 ) );
+			this.dsCapture1.OutputPin.Connect( this.imageDisplay.InputPin );
+			// 
 			// capture1
 			// 
 			this.capture1.DriverIndex = 0;
@@ -108,6 +118,7 @@ namespace Example
 			( (System.ComponentModel.ISupportInitialize)( this.genericFilter1 ) ).EndInit();
 			// end filters
 			// capture
+			( (System.ComponentModel.ISupportInitialize)( this.dsCapture1 ) ).EndInit();
 			( (System.ComponentModel.ISupportInitialize)( this.capture1 ) ).EndInit();
 			// end capture
 			this.ResumeLayout( false );
@@ -126,6 +137,7 @@ namespace Example
 		private Ixvotix.VideoLab.GenericFilter genericFilter1;
 		// end filters
 		// capture
+		private Ixvotix.VideoLab.DSCapture dsCapture1;
 		private Ixvotix.VideoLab.Capture capture1;
 		// end capture
 	}

@@ -547,11 +547,11 @@ public class Capture : VclComponent
 		__m_VCL_OnStatusDispatch = new Ixvotix.VideoLab.Native.VLCapture._CaptureStatusEvent_( this );
 
 		// The old option child is removed before its replacement is created, so a second call
-		// never leaves two children under the same name; the replacement takes over its values.
+		// never leaves two children under the same name.
 		Remove_VCL_Child( __m_VCL_VideoSize );
-		__m_VCL_VideoSize = new OptionalVideoSize( this, "VideoSize", __m_VCL_VideoSize );
+		__m_VCL_VideoSize = new OptionalVideoSize( this, "VideoSize" );
 		Remove_VCL_Child( __m_VCL_AudioFormat );
-		__m_VCL_AudioFormat = new OptionalDefaultAudioFormat( this, "AudioFormat", __m_VCL_AudioFormat );
+		__m_VCL_AudioFormat = new OptionalDefaultAudioFormat( this, "AudioFormat" );
 
 		__m_VCL_OutputPin = new OpenWire.Proxy.SourcePin( this, "OutputPin" );
 		OpenWire.Proxy.Pin.OWPinRegister( OutputPin );

@@ -182,6 +182,9 @@ public class DSCapture : Vcl.VclComponent
 				{
 				VCL_VARSTORAGE_OBJECT.UseHardwareCompression.Set( this.UseHardwareCompression  );
 				}
+				{
+				VCL_VARSTORAGE_OBJECT.Opened.Set( this.Opened  );
+				}
 			};
 			// Assigned only after all reads. Assigning it earlier would make the getters return
 			// the empty slots instead of the native values.
@@ -235,6 +238,10 @@ public class DSCapture : Vcl.VclComponent
 				if(( VCL_VARSTORAGE_OBJECT.UseHardwareCompression.IsAssigned() ))
 				{
 					this.UseHardwareCompression = VCL_VARSTORAGE_OBJECT.UseHardwareCompression.Get();
+				};
+				if(( VCL_VARSTORAGE_OBJECT.Opened.IsAssigned() ))
+				{
+					this.Opened = VCL_VARSTORAGE_OBJECT.Opened.Get();
 				};
 				{
 					System.IDisposable VCL_TEMP_DISPOSABLE = (VCL_VARSTORAGE_OBJECT as System.IDisposable);
@@ -623,8 +630,20 @@ public class DSCapture : Vcl.VclComponent
 
 	public Ixvotix.VideoLab.VideoFormat VideoFormat
 	{
-		// Write-only here. The enum is sent as its numeric value to an integer property looked up
-		// by name, so renumbering VideoFormat members changes what the native side receives.
+		// The enum is sent as its numeric value to an integer property looked up by name, so
+		// renumbering VideoFormat members changes what the native side receives.
+		get
+		{
+			if(( this.__VCL_TMP_Storage__ != null ))
+			{
+				return this.__VCL_TMP_Storage__.VideoFormat.Get();
+			};
+			if(( this.Get_Own_Handle() != 0 ))
+			{
+				return (Ixvotix.VideoLab.VideoFormat)Vcl.Native.Access.VCL_GetIntegerProperty( this.Get_VCL_Handle(), "VideoFormat" );
+			};
+			return Ixvotix.VideoLab.VideoFormat.RGB;
+		}
 		set
 		{
 			if(( (this.Get_Own_Handle() == 0) && ( this.__VCL_TMP_Storage__ == null ) ))
@@ -651,6 +670,18 @@ public class DSCapture : Vcl.VclComponent
 	{
 		// Same buffering as VideoFormat. The numeric value of DSDVInResolution is what reaches the
 		// native side.
+		get
+		{
+			if(( this.__VCL_TMP_Storage__ != null ))
+			{
+				return this.__VCL_TMP_Storage__.DVResolution.Get();
+			};
+			if(( this.Get_Own_Handle() != 0 ))
+			{
+				return (Ixvotix.VideoLab.DSDVInResolution)Vcl.Native.Access.VCL_GetIntegerProperty( this.Get_VCL_Handle(), "DVResolution" );
+			};
+			return Ixvotix.VideoLab.DSDVInResolution.dvresFull;
+		}
 		set
 		{
 			if(( (this.Get_Own_Handle() == 0) && ( this.__VCL_TMP_Storage__ == null ) ))
@@ -825,8 +856,8 @@ public class DSCapture : Vcl.VclComponent
 			}
 			else
 			{
-				// Writing to Opened goes through SetConnected, not through Open or Close.
-				Ixvotix.VideoLab.Native.TVLDSCapture.SetConnected( this.Get_Own_Handle(), value );
+				// Writing to Opened goes through SetOpened, not through Open or Close.
+				Ixvotix.VideoLab.Native.TVLDSCapture.SetOpened( this.Get_Own_Handle(), value );
 			};
 		}
 	}
@@ -1029,9 +1060,10 @@ public class DSCapture : Vcl.VclComponent
 		this.__m_VCL_EnablePin = new OpenWire.Proxy.StatePin( this, "EnablePin" );
 		OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_EnablePin );
 		// Each child is detached before being replaced, so a second call does not leave old
-		// children attached.
+		// children attached. The new preview takes over the old one's dock, which only the
+		// wrapper holds.
 		Remove_VCL_Child( __m_VCL_VideoPreview );
-		this.__m_VCL_VideoPreview = new Ixvotix.VideoLab.DSVideoPreview( this, "VideoPreview" );
+		this.__m_VCL_VideoPreview = new Ixvotix.VideoLab.DSVideoPreview( this, "VideoPreview", __m_VCL_VideoPreview );
 		Remove_VCL_Child( __m_VCL_AudioPreview );
 		this.__m_VCL_AudioPreview = new Ixvotix.VideoLab.DSAudioPreview( this, "AudioPreview" );
 		Remove_VCL_Child( __m_VCL_VideoSize );

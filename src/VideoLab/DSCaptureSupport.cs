@@ -29,8 +29,8 @@ namespace Ixvotix.VideoLab
 			if( __VCL_TMP_Storage__ == null )
 			{
 				__T_VCL_TMP_STORAGE__ tempStorage = new __T_VCL_TMP_STORAGE__();
-				// Enabled is read back only when this object owns a handle. Otherwise the field
-				// stays unassigned.
+				// The values are read back only when this object owns a handle. Otherwise the fields
+				// stay unassigned.
 				if( Get_Own_Handle() != 0 )
 				{
 					tempStorage.Enabled.Set( Enabled );

@@ -44,7 +44,6 @@ namespace Example
 			// genericFilter1
 			// 
 			this.genericFilter1.ProcessData += new Ixvotix.VideoLab.VideoProcessDataEvent( this.genericFilter1_ProcessData );
-			this.genericFilter1.OutputPin.Connect( this.imageDisplay.InputPin );
 			this.genericFilter1.OutputPin.Connect( this.aviLogger1.InputPin );
 			// end filters
 			// capture: a DirectShow capture feeding the display and previewed in the dock, and a driver capture

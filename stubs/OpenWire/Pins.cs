@@ -93,7 +93,7 @@ namespace OpenWire.Proxy
 
 		public SourcePin( object owner, string name, SourcePin other ) : base( owner, name, other ) { }
 
-		public void Connect( SinkPin sink ) { Link( this, sink ); }
+		public void Connect( SinkPin sink ) { sink.Connect( this ); }
 	}
 
 	public class SinkPin : Pin

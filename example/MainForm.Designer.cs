@@ -44,12 +44,19 @@ namespace Example
 			// genericFilter1
 			// 
 			this.genericFilter1.ProcessData += new Ixvotix.VideoLab.VideoProcessDataEvent( this.genericFilter1_ProcessData );
-			this.genericFilter1.OutputPin.Connect( this.imageDisplay.InputPin );
 			this.genericFilter1.OutputPin.Connect( this.aviLogger1.InputPin );
 			// end filters
+			// capture: a DirectShow capture feeding the display and previewed in the dock, and a driver capture
+			this.dsCapture1 = new Ixvotix.VideoLab.DSCapture( this.components );
+			this.capture1 = new Ixvotix.VideoLab.Capture( this.components );
+			( (System.ComponentModel.ISupportInitialize)( this.dsCapture1 ) ).BeginInit();
+			( (System.ComponentModel.ISupportInitialize)( this.capture1 ) ).BeginInit();
+			// end capture
 			// players
 			this.aviPlayer1 = new Ixvotix.VideoLab.AVIPlayer( this.components );
+			this.dsVideoPlayer1 = new Ixvotix.VideoLab.DSVideoPlayer( this.components );
 			( (System.ComponentModel.ISupportInitialize)( this.aviPlayer1 ) ).BeginInit();
+			( (System.ComponentModel.ISupportInitialize)( this.dsVideoPlayer1 ) ).BeginInit();
 			// end players
 			this.SuspendLayout();
 			// displays
@@ -77,6 +84,24 @@ namespace Example
 			this.dsVideoLogger1.Enabled = false;
 			this.dsVideoLogger1.FileName = "recording.wmv";
 			// end loggers
+			// capture
+			// 
+			// dsCapture1
+			// 
+			this.dsCapture1.VideoPreview.PreviewDock = this.previewDock;
+			this.dsCapture1.VideoSize.Current = false;
+			this.dsCapture1.VideoSize.Width = ( (uint)( 640 ) );
+			this.dsCapture1.VideoSize.Height = ( (uint)( 480 ) );
+			this.dsCapture1.OutputPin.Connect( this.imageDisplay.InputPin );
+			// 
+			// capture1
+			// 
+			this.capture1.DriverIndex = 0;
+			this.capture1.FramesPerSecond = 25;
+			this.capture1.VideoSize.Current = false;
+			this.capture1.VideoSize.Width = ( (uint)( 640 ) );
+			this.capture1.VideoSize.Height = ( (uint)( 480 ) );
+			// end capture
 			// players
 			// 
 			// aviPlayer1
@@ -86,6 +111,11 @@ namespace Example
 			this.aviPlayer1.PlaySegment.StartFrame = 10;
 			this.aviPlayer1.PlaySegment.StopFrame = 200;
 			this.aviPlayer1.PlaySegment.Enabled = true;
+			// 
+			// dsVideoPlayer1
+			// 
+			this.dsVideoPlayer1.FileName = "clip.mpg";
+			this.dsVideoPlayer1.VideoPreview.PreviewDock = this.previewDock;
 			// end players
 			// 
 			// MainForm
@@ -107,8 +137,13 @@ namespace Example
 			( (System.ComponentModel.ISupportInitialize)( this.genericGen1 ) ).EndInit();
 			( (System.ComponentModel.ISupportInitialize)( this.genericFilter1 ) ).EndInit();
 			// end filters
+			// capture
+			( (System.ComponentModel.ISupportInitialize)( this.dsCapture1 ) ).EndInit();
+			( (System.ComponentModel.ISupportInitialize)( this.capture1 ) ).EndInit();
+			// end capture
 			// players
 			( (System.ComponentModel.ISupportInitialize)( this.aviPlayer1 ) ).EndInit();
+			( (System.ComponentModel.ISupportInitialize)( this.dsVideoPlayer1 ) ).EndInit();
 			// end players
 			this.ResumeLayout( false );
 		}
@@ -125,8 +160,13 @@ namespace Example
 		private Ixvotix.VideoLab.GenericGen genericGen1;
 		private Ixvotix.VideoLab.GenericFilter genericFilter1;
 		// end filters
+		// capture
+		private Ixvotix.VideoLab.DSCapture dsCapture1;
+		private Ixvotix.VideoLab.Capture capture1;
+		// end capture
 		// players
 		private Ixvotix.VideoLab.AVIPlayer aviPlayer1;
+		private Ixvotix.VideoLab.DSVideoPlayer dsVideoPlayer1;
 		// end players
 	}
 }

@@ -574,8 +574,9 @@ public DSVideoPlayer(System.ComponentModel.IComponent root, bool FormInitSection
 		OpenWire.Proxy.Pin.OWPinRegister( PausePin );
 		__m_VCL_ClockPin = new OpenWire.Proxy.SinkPin( this, "ClockPin");
 		OpenWire.Proxy.Pin.OWPinRegister( ClockPin );
+		// The new preview takes over the old one's dock, which only the wrapper holds.
 		Remove_VCL_Child( __m_VCL_VideoPreview );
-			__m_VCL_VideoPreview = new Ixvotix.VideoLab.DSVideoPreview( this, "VideoPreview");
+			__m_VCL_VideoPreview = new Ixvotix.VideoLab.DSVideoPreview( this, "VideoPreview", __m_VCL_VideoPreview );
 		Remove_VCL_Child( __m_VCL_AudioPreview );
 			__m_VCL_AudioPreview = new Ixvotix.VideoLab.DSAudioPreview( this, "AudioPreview");
 		Remove_VCL_Child( __m_VCL_Graph );

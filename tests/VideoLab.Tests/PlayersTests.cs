@@ -41,6 +41,66 @@ namespace VideoLab.Tests
 		}
 
 		[Fact]
+		public void DSVideoPlayerPlaysStepsAndReportsTheFile()
+		{
+			using( var player = new DSVideoPlayer() )
+			{
+				int h = player.Get_Own_Handle();
+				var events = new System.Collections.Generic.List<string>();
+				player.Progress += ( s, e ) => events.Add( "progress " + e.CurrentFrame );
+				player.Reset += ( s, e ) => events.Add( "reset" );
+				player.Stopped += ( s, e ) => events.Add( "stopped" );
+				player.CaptionText += ( s, e ) => events.Add( e.Text );
+				NativeEngine.Set( h, "CanFrameStep", 1u );
+				NativeEngine.Set( h, "VideoCodecName", "MPEG-2" );
+				NativeEngine.Set( h, "Capabilities", 5 );
+
+				player.FileName = "clip.mpg";
+				Assert.True( player.Open() );
+				player.Start();
+				Assert.True( player.FrameStep( 3 ) );
+				NativeEngine.Raise( h, "OnProgress", 0L, 100L, 3L );
+				NativeEngine.Raise( h, "OnCaptionText", "hello" );
+				NativeEngine.Raise( h, "OnReset" );
+				player.Stop();
+				NativeEngine.Raise( h, "OnStop" );
+
+				Assert.Equal( new[] { "Open", "Start", "FrameStep(3)", "Stop" }, NativeEngine.Find( h ).Calls );
+				Assert.Equal( new[] { "progress 3", "hello", "reset", "stopped" }, events );
+				Assert.Equal( 3L, player.CurrentFrame );
+				Assert.Equal( 1u, player.CanStepFrames );
+				Assert.Equal( "MPEG-2", player.VideoCodecName );
+				Assert.Equal( (DSPlayerCapabilities)5, player.Capabilities );
+				Assert.Equal( NativeEngine.GetChild( h, "AspectRatio" ), player.AspectRatio.Get_Own_Handle() );
+				Assert.Equal( NativeEngine.GetChild( h, "Interlacing" ), player.Interlacing.Get_Own_Handle() );
+				Assert.Equal( NativeEngine.GetChild( h, "Graph" ), player.Graph.Get_Own_Handle() );
+			}
+		}
+
+		[Fact]
+		public void DesignerBuiltDSVideoPlayerShowsItsVideoInTheDock()
+		{
+			using( var container = new Container() )
+			{
+				var dock = new DSVideoPreviewDock( container );
+				var player = new DSVideoPlayer( container );
+				( (ISupportInitialize)dock ).BeginInit();
+				( (ISupportInitialize)player ).BeginInit();
+				player.FileName = "clip.mpg";
+				player.CurrentTime = 2000;
+				player.VideoPreview.PreviewDock = dock;
+				( (ISupportInitialize)dock ).EndInit();
+				( (ISupportInitialize)player ).EndInit();
+
+				int h = player.Get_Own_Handle();
+				Assert.Equal( 2000L, NativeEngine.Get<long>( h, "CurrentTime" ) );
+				Assert.Same( dock, player.VideoPreview.PreviewDock );
+				Assert.Contains( player.VideoPreview, dock.CompLinks );
+				Assert.Equal( dock.Get_Own_Handle(), NativeEngine.Get<int>( NativeEngine.GetChild( h, "VideoPreview" ), "PreviewDock" ) );
+			}
+		}
+
+		[Fact]
 		public void SeekSetBeforeEndInitReachesTheEngine()
 		{
 			using( var container = new Container() )

@@ -44,6 +44,7 @@ namespace Ixvotix.VideoLab.Native
 		public static void _LoagVCLLibrary_()
 		{
 			NativeEngine.Declare( "TVLDSVideoPlayer", "Enabled", 1, "RestartOnNewFile", 1 );
+			NativeEngine.Declare( "TVLDSVideoPlayer.VideoPreview", "Visible", 1 );
 		}
 
 		/// <summary>The handles of the sub-objects that describe the opened video.</summary>

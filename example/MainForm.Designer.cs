@@ -52,6 +52,12 @@ namespace Example
 			( (System.ComponentModel.ISupportInitialize)( this.dsCapture1 ) ).BeginInit();
 			( (System.ComponentModel.ISupportInitialize)( this.capture1 ) ).BeginInit();
 			// end capture
+			// players
+			this.aviPlayer1 = new Ixvotix.VideoLab.AVIPlayer( this.components );
+			this.dsVideoPlayer1 = new Ixvotix.VideoLab.DSVideoPlayer( this.components );
+			( (System.ComponentModel.ISupportInitialize)( this.aviPlayer1 ) ).BeginInit();
+			( (System.ComponentModel.ISupportInitialize)( this.dsVideoPlayer1 ) ).BeginInit();
+			// end players
 			this.SuspendLayout();
 			// displays
 			// 
@@ -96,6 +102,21 @@ namespace Example
 			this.capture1.VideoSize.Width = ( (uint)( 640 ) );
 			this.capture1.VideoSize.Height = ( (uint)( 480 ) );
 			// end capture
+			// players
+			// 
+			// aviPlayer1
+			// 
+			this.aviPlayer1.FileName = "clip.avi";
+			this.aviPlayer1.Loop = true;
+			this.aviPlayer1.PlaySegment.StartFrame = 10;
+			this.aviPlayer1.PlaySegment.StopFrame = 200;
+			this.aviPlayer1.PlaySegment.Enabled = true;
+			// 
+			// dsVideoPlayer1
+			// 
+			this.dsVideoPlayer1.FileName = "clip.mpg";
+			this.dsVideoPlayer1.VideoPreview.PreviewDock = this.previewDock;
+			// end players
 			// 
 			// MainForm
 			// 
@@ -120,6 +141,10 @@ namespace Example
 			( (System.ComponentModel.ISupportInitialize)( this.dsCapture1 ) ).EndInit();
 			( (System.ComponentModel.ISupportInitialize)( this.capture1 ) ).EndInit();
 			// end capture
+			// players
+			( (System.ComponentModel.ISupportInitialize)( this.aviPlayer1 ) ).EndInit();
+			( (System.ComponentModel.ISupportInitialize)( this.dsVideoPlayer1 ) ).EndInit();
+			// end players
 			this.ResumeLayout( false );
 		}
 
@@ -139,5 +164,9 @@ namespace Example
 		private Ixvotix.VideoLab.DSCapture dsCapture1;
 		private Ixvotix.VideoLab.Capture capture1;
 		// end capture
+		// players
+		private Ixvotix.VideoLab.AVIPlayer aviPlayer1;
+		private Ixvotix.VideoLab.DSVideoPlayer dsVideoPlayer1;
+		// end players
 	}
 }

@@ -243,6 +243,8 @@ public class AVIPlayer : VclComponent
 				LStorage.ClockSource.Set( ClockSource );
 				LStorage.PumpAudio.Set( PumpAudio );
 				LStorage.InitialFrame.Set( InitialFrame );
+				LStorage.CurrentTime.Set( CurrentTime );
+				LStorage.CurrentFrame.Set( CurrentFrame );
 			}
 
 			// The snapshot above is read through the getters while this field is still null, so
@@ -291,6 +293,10 @@ public class AVIPlayer : VclComponent
 					PumpAudio = LStorage.PumpAudio.Get();
 				if( LStorage.InitialFrame.IsAssigned() )
 					InitialFrame = LStorage.InitialFrame.Get();
+				if( LStorage.CurrentTime.IsAssigned() )
+					CurrentTime = LStorage.CurrentTime.Get();
+				if( LStorage.CurrentFrame.IsAssigned() )
+					CurrentFrame = LStorage.CurrentFrame.Get();
 				
 				// The storage is disposed only if its type implements IDisposable; otherwise the
 				// cast yields null and nothing is called.

@@ -88,7 +88,6 @@ namespace Example
 			// 
 			// dsCapture1
 			// 
-			this.dsCapture1.VideoPreview.PreviewDock = this.previewDock;
 			this.dsCapture1.VideoSize.Current = false;
 			this.dsCapture1.VideoSize.Width = ( (uint)( 640 ) );
 			this.dsCapture1.VideoSize.Height = ( (uint)( 480 ) );

@@ -8,9 +8,14 @@ namespace Example
 		public MainForm()
 		{
 			InitializeComponent();
+			genericGen1.Start();
+			dsCapture1.Open();
+			dsCapture1.Start();
+			dsVideoPlayer1.Open();
+			dsVideoPlayer1.Start();
 		}
 
-		// filters: the filter passes each buffer it receives on through its output pin.
+		// The filter passes each buffer it receives on through its output pin.
 		void genericFilter1_ProcessData( object Sender, Ixvotix.VideoLab.VideoProcessDataEventArgs Args )
 		{
 			genericFilter1.SendData( Args.InBuffer );

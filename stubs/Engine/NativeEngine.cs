@@ -12,6 +12,7 @@ namespace Vcl.Native
 	{
 		public readonly int Handle;
 		public readonly string ClassName;
+		internal int Parent;
 		public readonly Dictionary<string, object> Properties = new Dictionary<string, object>();
 		public readonly Dictionary<string, int> Children = new Dictionary<string, int>();
 		public readonly Dictionary<string, object> Events = new Dictionary<string, object>();
@@ -77,14 +78,17 @@ namespace Vcl.Native
 					return 0;
 
 				int child;
-				if( ! obj.Children.TryGetValue( name, out child ) || Find( child ) == null )
+				if( ! obj.Children.TryGetValue( name, out child ) )
+				{
 					obj.Children[ name ] = child = Create( obj.ClassName + "." + name.TrimEnd( "0123456789".ToCharArray() ) );
+					Find( child ).Parent = handle;
+				}
 
 				return child;
 			}
 		}
 
-		/// <summary>Destroys the object with its sub-objects.</summary>
+		/// <summary>Destroys the object with its sub-objects; a sub-object leaves its owner.</summary>
 		public static void Destroy( int handle )
 		{
 			lock( s_Lock )
@@ -94,6 +98,10 @@ namespace Vcl.Native
 					return;
 
 				s_Objects.Remove( handle );
+				NativeObject parent = Find( obj.Parent );
+				if( parent != null )
+					parent.Children.Remove( parent.Children.First( pair => pair.Value == handle ).Key );
+
 				foreach( int child in obj.Children.Values.ToArray() )
 					Destroy( child );
 			}
@@ -132,14 +140,19 @@ namespace Vcl.Native
 			}
 		}
 
-		/// <summary>Records a method call made on the object, as "Name" or "Name(arg, …)".</summary>
-		public static void Call( int handle, string method, params object[] args )
+		/// <summary>
+		/// Records a method call made on the object, as "Name" or "Name(arg, …)"; false when there is
+		/// no such object.
+		/// </summary>
+		public static bool Call( int handle, string method, params object[] args )
 		{
 			lock( s_Lock )
 			{
 				NativeObject obj = Find( handle );
 				if( obj != null )
 					obj.Calls.Add( args.Length == 0 ? method : method + "(" + string.Join( ", ", args ) + ")" );
+
+				return obj != null;
 			}
 		}
 

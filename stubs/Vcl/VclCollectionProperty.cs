@@ -111,13 +111,12 @@ namespace Vcl
 			Native.NativeObject native = Native.NativeEngine.Find( Get_Own_Handle() );
 			if( native != null && List.Count == 0 )
 				foreach( System.Collections.Generic.KeyValuePair<string, int> pair in new System.Collections.Generic.Dictionary<string, int>( native.Children ) )
-					if( Native.NativeEngine.Find( pair.Value ) != null )
-					{
-						T item = CreateInstance( pair.Value );
-						item.m_Node.Attach( this, pair.Key, item );
-						List.Add( item );
-						m_LastItem = System.Math.Max( m_LastItem, int.Parse( pair.Key.Substring( 4 ) ) );
-					}
+				{
+					T item = CreateInstance( pair.Value );
+					item.m_Node.Attach( this, pair.Key, item );
+					List.Add( item );
+					m_LastItem = System.Math.Max( m_LastItem, int.Parse( pair.Key.Substring( 4 ) ) );
+				}
 
 			base.VCL_PopulateFromStorage();
 		}

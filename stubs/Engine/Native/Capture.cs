@@ -32,12 +32,12 @@ namespace Ixvotix.VideoLab.Native
 		public static void SetOpened( int h, bool value ) { NativeEngine.Set( h, "Opened", value ? 1 : 0 ); }
 		public static DSCaptureDialogs GetVC_AvailableVideoDialogs( int h ) { return NativeEngine.Get<DSCaptureDialogs>( h, "AvailableVideoDialogs" ); }
 		public static DSCaptureDialogs GetVC_AvailableAudioDialogs( int h ) { return NativeEngine.Get<DSCaptureDialogs>( h, "AvailableAudioDialogs" ); }
-		public static bool Open( int h ) { NativeEngine.Call( h, "Open" ); SetOpened( h, true ); return NativeEngine.Find( h ) != null; }
+		public static bool Open( int h ) { SetOpened( h, true ); return NativeEngine.Call( h, "Open" ); }
 		public static void Close( int h ) { NativeEngine.Call( h, "Close" ); SetOpened( h, false ); }
 		public static void Start( int h ) { NativeEngine.Call( h, "Start" ); }
 		public static void Stop( int h ) { NativeEngine.Call( h, "Stop" ); }
-		public static bool ShowVideoDialog( int h, DSCaptureDialog dialog ) { NativeEngine.Call( h, "ShowVideoDialog", (int)dialog ); return NativeEngine.Find( h ) != null; }
-		public static bool ShowAudioDialog( int h, Ixvotix.AudioLab.DSCaptureDialog dialog ) { NativeEngine.Call( h, "ShowAudioDialog", (int)dialog ); return NativeEngine.Find( h ) != null; }
+		public static bool ShowVideoDialog( int h, DSCaptureDialog dialog ) { return NativeEngine.Call( h, "ShowVideoDialog", (int)dialog ); }
+		public static bool ShowAudioDialog( int h, Ixvotix.AudioLab.DSCaptureDialog dialog ) { return NativeEngine.Call( h, "ShowAudioDialog", (int)dialog ); }
 	}
 
 	public static class TVLCapture
@@ -72,21 +72,19 @@ namespace Ixvotix.VideoLab.Native
 		public static DSDigitalVideoMode GetMode( int h ) { return NativeEngine.Get<DSDigitalVideoMode>( h, "Mode" ); }
 		public static void SetMode( int h, DSDigitalVideoMode value ) { NativeEngine.Set( h, "Mode", (int)value ); }
 
-		/// <summary>A transport command: recorded; it succeeds on a live object.</summary>
-		static bool Command( int h, string name ) { NativeEngine.Call( h, name ); return NativeEngine.Find( h ) != null; }
-
-		public static bool Play( int h ) { return Command( h, "Play" ); }
-		public static bool Stop( int h ) { return Command( h, "Stop" ); }
-		public static bool Pause( int h ) { return Command( h, "Pause" ); }
-		public static bool Resume( int h ) { return Command( h, "Resume" ); }
-		public static bool FastForward( int h ) { return Command( h, "FastForward" ); }
-		public static bool Rewind( int h ) { return Command( h, "Rewind" ); }
-		public static bool StepForward( int h ) { return Command( h, "StepForward" ); }
-		public static bool StepBackward( int h ) { return Command( h, "StepBackward" ); }
-		public static bool StartRecord( int h ) { return Command( h, "StartRecord" ); }
-		public static bool PauseRecord( int h ) { return Command( h, "PauseRecord" ); }
-		public static bool RecordFrame( int h ) { return Command( h, "RecordFrame" ); }
-		public static bool Eject( int h ) { return Command( h, "Eject" ); }
+		// Transport commands are recorded; they succeed on a live object.
+		public static bool Play( int h ) { return NativeEngine.Call( h, "Play" ); }
+		public static bool Stop( int h ) { return NativeEngine.Call( h, "Stop" ); }
+		public static bool Pause( int h ) { return NativeEngine.Call( h, "Pause" ); }
+		public static bool Resume( int h ) { return NativeEngine.Call( h, "Resume" ); }
+		public static bool FastForward( int h ) { return NativeEngine.Call( h, "FastForward" ); }
+		public static bool Rewind( int h ) { return NativeEngine.Call( h, "Rewind" ); }
+		public static bool StepForward( int h ) { return NativeEngine.Call( h, "StepForward" ); }
+		public static bool StepBackward( int h ) { return NativeEngine.Call( h, "StepBackward" ); }
+		public static bool StartRecord( int h ) { return NativeEngine.Call( h, "StartRecord" ); }
+		public static bool PauseRecord( int h ) { return NativeEngine.Call( h, "PauseRecord" ); }
+		public static bool RecordFrame( int h ) { return NativeEngine.Call( h, "RecordFrame" ); }
+		public static bool Eject( int h ) { return NativeEngine.Call( h, "Eject" ); }
 	}
 
 	public static class TALDSAudioPreview

@@ -9,8 +9,7 @@ namespace Ixvotix.VideoLab.Native
 	{
 		public static System.Drawing.Bitmap ProcessBitmap( int h, System.Drawing.Bitmap bitmap )
 		{
-			NativeEngine.Call( h, "ProcessBitmap" );
-			return ( NativeEngine.Find( h ) != null ) ? bitmap : null;
+			return NativeEngine.Call( h, "ProcessBitmap" ) ? bitmap : null;
 		}
 	}
 

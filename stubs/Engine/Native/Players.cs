@@ -71,7 +71,7 @@ namespace Ixvotix.VideoLab.Native
 		public static long GetFramesCount( int h ) { return NativeEngine.Get<long>( h, "FramesCount" ); }
 
 		/// <summary>Opening succeeds on any native object.</summary>
-		public static bool Open( int h ) { NativeEngine.Call( h, "Open" ); return NativeEngine.Find( h ) != null; }
+		public static bool Open( int h ) { return NativeEngine.Call( h, "Open" ); }
 		public static void Close( int h ) { NativeEngine.Call( h, "Close" ); }
 		public static void Start( int h ) { NativeEngine.Call( h, "Start" ); }
 		public static void Stop( int h ) { NativeEngine.Call( h, "Stop" ); }
@@ -81,9 +81,8 @@ namespace Ixvotix.VideoLab.Native
 		/// <summary>Steps the position on by the given number of frames.</summary>
 		public static bool FrameStep( int h, uint frames )
 		{
-			NativeEngine.Call( h, "FrameStep", frames );
 			NativeEngine.Set( h, "CurrentFrame", GetCurrentFrame( h ) + frames );
-			return NativeEngine.Find( h ) != null;
+			return NativeEngine.Call( h, "FrameStep", frames );
 		}
 
 		public static void Pump( int h ) { NativeEngine.Call( h, "Pump" ); }

@@ -1061,7 +1061,8 @@ public class DSCapture : Vcl.VclComponent
 		OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_EnablePin );
 		// Each child is detached before being replaced, so a second call does not leave old
 		// children attached. The new preview takes over the old one's dock, which only the
-		// wrapper holds.
+		// wrapper holds, and the old one leaves the dock's links.
+		__m_VCL_VideoPreview?.PreviewDock?._RemoveCompLink( __m_VCL_VideoPreview );
 		Remove_VCL_Child( __m_VCL_VideoPreview );
 		this.__m_VCL_VideoPreview = new Ixvotix.VideoLab.DSVideoPreview( this, "VideoPreview", __m_VCL_VideoPreview );
 		Remove_VCL_Child( __m_VCL_AudioPreview );
@@ -1111,7 +1112,7 @@ public class DSCapture : Vcl.VclComponent
 		Remove_VCL_Child( __m_VCL_DigitalVideo );
 		if(( this.Get_Own_Handle() != 0 ))
 		{
-			this.__m_VCL_DigitalVideo = new Ixvotix.VideoLab.DSDigitalVideo( this, Ixvotix.VideoLab.Native.TVLDSCapture.GetVC_DigitalVideo( this.Get_Own_Handle() ) );
+			this.__m_VCL_DigitalVideo = new Ixvotix.VideoLab.DSDigitalVideo( this, Ixvotix.VideoLab.Native.TVLDSCapture.GetVC_DigitalVideo( this.Get_Own_Handle() ), __m_VCL_DigitalVideo );
 		}
 		else
 		{

@@ -12,8 +12,8 @@ namespace Ixvotix.VideoLab
   {
 
     /// <summary>
-    /// This storage is separate from the base class storage; each class flushes its own storage and
-    /// then calls the base.
+    /// This storage is separate from the base class storage; the base flushes its storage before
+    /// this class flushes its own.
     /// </summary>
     private class __T_VCL_TMP_STORAGE__
     {
@@ -46,6 +46,9 @@ namespace Ixvotix.VideoLab
 
     public override void VCL_PopulateFromStorage()
     {
+      // Size flushes its own storage first, so the values set here are written after its older
+      // snapshot of the same native Width and Height.
+      base.VCL_PopulateFromStorage();
       if( ( Get_Own_Handle() != 0 ) && ( this.__VCL_TMP_Storage__ != null ) )
       {
         __T_VCL_TMP_STORAGE__ storage = this.__VCL_TMP_Storage__;
@@ -58,9 +61,6 @@ namespace Ixvotix.VideoLab
 
         ( storage as System.IDisposable )?.Dispose();
       }
-
-      // Size then flushes its own storage, and its values are written after the ones set here.
-      base.VCL_PopulateFromStorage();
     }
 
     [System.ComponentModel.DefaultValue((ushort)240)]

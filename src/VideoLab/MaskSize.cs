@@ -53,6 +53,9 @@ namespace Ixvotix.VideoLab
 
 		public override void VCL_PopulateFromStorage()
 		{
+			// Size flushes its own storage first, so the values set here are written after its
+			// older snapshot of the same native Width and Height.
+			base.VCL_PopulateFromStorage();
 			if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
 			{				
 				__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
@@ -69,8 +72,6 @@ namespace Ixvotix.VideoLab
 				if( disposable != null )
 					disposable.Dispose();
 			}				
-
-			base.VCL_PopulateFromStorage();
 		}
 
 		[DefaultValue(4)]

@@ -574,7 +574,9 @@ public DSVideoPlayer(System.ComponentModel.IComponent root, bool FormInitSection
 		OpenWire.Proxy.Pin.OWPinRegister( PausePin );
 		__m_VCL_ClockPin = new OpenWire.Proxy.SinkPin( this, "ClockPin");
 		OpenWire.Proxy.Pin.OWPinRegister( ClockPin );
-		// The new preview takes over the old one's dock, which only the wrapper holds.
+		// The new preview takes over the old one's dock, which only the wrapper holds, and the old
+		// one leaves the dock's links.
+		__m_VCL_VideoPreview?.PreviewDock?._RemoveCompLink( __m_VCL_VideoPreview );
 		Remove_VCL_Child( __m_VCL_VideoPreview );
 			__m_VCL_VideoPreview = new Ixvotix.VideoLab.DSVideoPreview( this, "VideoPreview", __m_VCL_VideoPreview );
 		Remove_VCL_Child( __m_VCL_AudioPreview );

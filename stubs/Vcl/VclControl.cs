@@ -2,6 +2,7 @@
 // Forms control with the same native life cycle as VclComponent, and the links that other
 // components keep to it.
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 
 namespace Vcl
@@ -90,10 +91,17 @@ namespace Vcl
 
 		void ISupportInitialize.EndInit()
 		{
-			if( Get_Own_Handle() == 0 )
+			bool made = Get_Own_Handle() == 0;
+			if( made )
 				MakeVCLInstance( true );
 
 			VCL_PopulateFromStorage();
+
+			// A component linked while this control had no native object, such as a preview shown
+			// in it, applies the link now.
+			if( made && Get_Own_Handle() != 0 )
+				foreach( IVclChild link in m_CompLinks.OfType<IVclChild>().ToArray() )
+					link.VCL_PopulateFromStorage();
 		}
 
 		protected override void Dispose( bool disposing )

@@ -264,6 +264,20 @@ namespace VideoLab.Tests
 		}
 
 		[Fact]
+		public void DigitalVideoModeSetBeforeEndInitReachesTheEngine()
+		{
+			using( var container = new Container() )
+			{
+				var capture = new DSCapture( container );
+				( (ISupportInitialize)capture ).BeginInit();
+				capture.DigitalVideo.Mode = (DSDigitalVideoMode)2;
+				( (ISupportInitialize)capture ).EndInit();
+
+				Assert.Equal( 2, NativeEngine.Get<int>( Child( capture.Get_Own_Handle(), "DigitalVideo" ), "Mode" ) );
+			}
+		}
+
+		[Fact]
 		public void LiveDSCaptureTakesItsSettingsIntoStorageForAnUpdateAndReplaysThem()
 		{
 			using( var capture = new DSCapture() )

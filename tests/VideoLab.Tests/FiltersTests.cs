@@ -124,6 +124,20 @@ namespace VideoLab.Tests
 		}
 
 		[Fact]
+		public void SizeSetOnALiveGeneratorDuringAnUpdateWinsOverTheOldSize()
+		{
+			using( var gen = new GenericGen() )
+			{
+				gen.ImageSize.Width = 320;
+				Init( gen, true );
+				gen.ImageSize.Width = 640;
+				Init( gen, false );
+
+				Assert.Equal( 640, NativeEngine.Get<int>( Child( gen.Get_Own_Handle(), "ImageSize" ), "Width" ) );
+			}
+		}
+
+		[Fact]
 		public void RoiAndGeometricSettingsAreBufferedThenReachTheEngine()
 		{
 			using( var container = new Container() )

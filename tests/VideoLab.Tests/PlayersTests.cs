@@ -101,6 +101,24 @@ namespace VideoLab.Tests
 		}
 
 		[Fact]
+		public void DockEndedAfterThePlayerStillShowsItsVideo()
+		{
+			using( var container = new Container() )
+			{
+				var player = new DSVideoPlayer( container );
+				var dock = new DSVideoPreviewDock( container );
+				( (ISupportInitialize)player ).BeginInit();
+				( (ISupportInitialize)dock ).BeginInit();
+				player.VideoPreview.PreviewDock = dock;
+				( (ISupportInitialize)player ).EndInit();
+				( (ISupportInitialize)dock ).EndInit();
+
+				Assert.Equal( new object[] { player.VideoPreview }, dock.CompLinks );
+				Assert.Equal( dock.Get_Own_Handle(), NativeEngine.Get<int>( NativeEngine.GetChild( player.Get_Own_Handle(), "VideoPreview" ), "PreviewDock" ) );
+			}
+		}
+
+		[Fact]
 		public void SeekSetBeforeEndInitReachesTheEngine()
 		{
 			using( var container = new Container() )

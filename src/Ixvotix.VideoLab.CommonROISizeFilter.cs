@@ -132,7 +132,7 @@ namespace VideoLab
     [System.ComponentModel.Browsable( true )]
     [System.ComponentModel.Editor( typeof( Ixvotix.Design.VideoLabBasic.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ) )]
     [System.ComponentModel.Description( "Specifies the background color for the resulting image." )]
-    [System.ComponentModel.DefaultValue( System.Drawing.KnownColor.Black )]
+    [System.ComponentModel.DefaultValue( typeof( System.Drawing.Color ), "Black" )]
     [System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
     public  System.Drawing.Color BackgroundColor
     {

@@ -264,8 +264,7 @@ namespace VideoLab
         __VCL_TMP_Storage__ = null ;
       }
 
-      // ImageSize is set in every constructor path except the copy constructors when other is
-      // null, where this would dereference null.
+      // ImageSize is set in every constructor path, also when a copy constructor's other is null.
       __m_VCL_ImageSize.VCL_DestroyIntStorge();
       base.VCL_DestroyIntStorge() ;
     }
@@ -298,11 +297,11 @@ namespace VideoLab
         {
           this.__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__() ;
         }
+        // Copied before the scalar properties; ImageSize keeps its own storage and is not part
+        // of the buffer.
+        this.__m_VCL_ImageSize = new Ixvotix.VideoLab.FilterOutputSize( this , "ImageSize" , other?.ImageSize ) ;
         if( ( other != null ) )
         {
-          // Copied before the scalar properties; ImageSize keeps its own storage and is not part
-          // of the buffer.
-          this.__m_VCL_ImageSize = new Ixvotix.VideoLab.FilterOutputSize( this , "ImageSize" , other.ImageSize ) ;
           // The source's buffer is read directly so only values it actually assigned are copied,
           // leaving defaults unset.
           if( other.__VCL_TMP_Storage__ != null )
@@ -375,9 +374,9 @@ namespace VideoLab
         {
           this.__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__() ;
         }
+        this.__m_VCL_ImageSize = new Ixvotix.VideoLab.FilterOutputSize( this , "ImageSize" , other?.ImageSize ) ;
         if( ( other != null ) )
         {
-          this.__m_VCL_ImageSize = new Ixvotix.VideoLab.FilterOutputSize( this , "ImageSize" , other.ImageSize ) ;
           if( other.__VCL_TMP_Storage__ != null )
           {
             if( other.__VCL_TMP_Storage__.FrameRate.IsAssigned() )

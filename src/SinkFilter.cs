@@ -43,8 +43,9 @@ public override void VCL_DestroyIntStorge()
 
 protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 {
-	// The pin exists and is registered before base defaults run.
-	__m_VCL_InputPin = new OpenWire.Proxy.SinkPin( this, "InputPin" );  OpenWire.Proxy.Pin.OWPinRegister( InputPin );
+	// The pin exists and is registered before base defaults run; a subclass that runs these
+	// defaults again keeps the pin made the first time.
+	if( __m_VCL_InputPin == null ) { __m_VCL_InputPin = new OpenWire.Proxy.SinkPin( this, "InputPin" );  OpenWire.Proxy.Pin.OWPinRegister( InputPin ); }
 	base._VCL_InitializeDefaults( FormInitSection, true );
 } // _VCL_InitializeDefaults
 

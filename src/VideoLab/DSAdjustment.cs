@@ -348,18 +348,18 @@ public class DSAdjustment : VclProperty
 			// as well.
 			if( container.Get_Has_Storage() )
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
+            __m_VCL_Brightness = new DSIntegerAdjustmentProperty( this, "Brightness", other?.Brightness );
+            __m_VCL_Contrast = new DSIntegerAdjustmentProperty( this, "Contrast", other?.Contrast );
+            __m_VCL_Hue = new DSIntegerAdjustmentProperty( this, "Hue", other?.Hue );
+            __m_VCL_Saturation = new DSIntegerAdjustmentProperty( this, "Saturation", other?.Saturation );
+            __m_VCL_Sharpness = new DSIntegerAdjustmentProperty( this, "Sharpness", other?.Sharpness );
+            __m_VCL_Gamma = new DSIntegerAdjustmentProperty( this, "Gamma", other?.Gamma );
+            __m_VCL_ColorEnable = new DSBooleanAdjustmentProperty( this, "ColorEnable", other?.ColorEnable );
+            __m_VCL_WhiteBalance = new DSIntegerAdjustmentProperty( this, "WhiteBalance", other?.WhiteBalance );
+            __m_VCL_BacklightCompensation = new DSBooleanAdjustmentProperty( this, "BacklightCompensation", other?.BacklightCompensation );
+            __m_VCL_Gain = new DSIntegerAdjustmentProperty( this, "Gain", other?.Gain );
             if( other == null )
                 return;
-            __m_VCL_Brightness = new DSIntegerAdjustmentProperty( this, "Brightness", other.Brightness );
-            __m_VCL_Contrast = new DSIntegerAdjustmentProperty( this, "Contrast", other.Contrast );
-            __m_VCL_Hue = new DSIntegerAdjustmentProperty( this, "Hue", other.Hue );
-            __m_VCL_Saturation = new DSIntegerAdjustmentProperty( this, "Saturation", other.Saturation );
-            __m_VCL_Sharpness = new DSIntegerAdjustmentProperty( this, "Sharpness", other.Sharpness );
-            __m_VCL_Gamma = new DSIntegerAdjustmentProperty( this, "Gamma", other.Gamma );
-            __m_VCL_ColorEnable = new DSBooleanAdjustmentProperty( this, "ColorEnable", other.ColorEnable );
-            __m_VCL_WhiteBalance = new DSIntegerAdjustmentProperty( this, "WhiteBalance", other.WhiteBalance );
-            __m_VCL_BacklightCompensation = new DSBooleanAdjustmentProperty( this, "BacklightCompensation", other.BacklightCompensation );
-            __m_VCL_Gain = new DSIntegerAdjustmentProperty( this, "Gain", other.Gain );
 			// A source with storage passes Enabled only if it was set there. A source that is live
 			// reads it from the handle. Otherwise Enabled keeps its default.
 			if( other.__VCL_TMP_Storage__ != null )
@@ -411,18 +411,18 @@ public class DSAdjustment : VclProperty
 			if( container.Get_Has_Storage() )
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 			
+            __m_VCL_Brightness = new DSIntegerAdjustmentProperty( this, "Brightness", other?.Brightness );
+            __m_VCL_Contrast = new DSIntegerAdjustmentProperty( this, "Contrast", other?.Contrast );
+            __m_VCL_Hue = new DSIntegerAdjustmentProperty( this, "Hue", other?.Hue );
+            __m_VCL_Saturation = new DSIntegerAdjustmentProperty( this, "Saturation", other?.Saturation );
+            __m_VCL_Sharpness = new DSIntegerAdjustmentProperty( this, "Sharpness", other?.Sharpness );
+            __m_VCL_Gamma = new DSIntegerAdjustmentProperty( this, "Gamma", other?.Gamma );
+            __m_VCL_ColorEnable = new DSBooleanAdjustmentProperty( this, "ColorEnable", other?.ColorEnable );
+            __m_VCL_WhiteBalance = new DSIntegerAdjustmentProperty( this, "WhiteBalance", other?.WhiteBalance );
+            __m_VCL_BacklightCompensation = new DSBooleanAdjustmentProperty( this, "BacklightCompensation", other?.BacklightCompensation );
+            __m_VCL_Gain = new DSIntegerAdjustmentProperty( this, "Gain", other?.Gain );
             if( other == null )
                 return;
-            __m_VCL_Brightness = new DSIntegerAdjustmentProperty( this, "Brightness", other.Brightness );
-            __m_VCL_Contrast = new DSIntegerAdjustmentProperty( this, "Contrast", other.Contrast );
-            __m_VCL_Hue = new DSIntegerAdjustmentProperty( this, "Hue", other.Hue );
-            __m_VCL_Saturation = new DSIntegerAdjustmentProperty( this, "Saturation", other.Saturation );
-            __m_VCL_Sharpness = new DSIntegerAdjustmentProperty( this, "Sharpness", other.Sharpness );
-            __m_VCL_Gamma = new DSIntegerAdjustmentProperty( this, "Gamma", other.Gamma );
-            __m_VCL_ColorEnable = new DSBooleanAdjustmentProperty( this, "ColorEnable", other.ColorEnable );
-            __m_VCL_WhiteBalance = new DSIntegerAdjustmentProperty( this, "WhiteBalance", other.WhiteBalance );
-            __m_VCL_BacklightCompensation = new DSBooleanAdjustmentProperty( this, "BacklightCompensation", other.BacklightCompensation );
-            __m_VCL_Gain = new DSIntegerAdjustmentProperty( this, "Gain", other.Gain );
 			// Same copy rule as the handle-based copy constructor: use the source's buffered
 			// Enabled if set, otherwise its live value.
 			if( other.__VCL_TMP_Storage__ != null )

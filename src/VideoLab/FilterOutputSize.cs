@@ -71,15 +71,15 @@ namespace Ixvotix.VideoLab
     {
       get
       {
-        // Storage wins over the handle while it exists.
-        if( this.__VCL_TMP_Storage__ != null )
+        // A value held in storage wins over the handle.
+        if( this.__VCL_TMP_Storage__ != null && this.__VCL_TMP_Storage__.Width.IsAssigned() )
           return this.__VCL_TMP_Storage__.Width.Get();
 
         if( Get_Own_Handle() != 0 )
           return (ushort)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Width" );
 
-        // 240 by default with no storage and no handle, matching DefaultValue; Height does the
-        // same with 180.
+        // 240 by default with neither a stored value nor a handle, matching DefaultValue; Height
+        // does the same with 180.
         return 240;
       }
 
@@ -105,7 +105,7 @@ namespace Ixvotix.VideoLab
     {
       get
       {
-        if( this.__VCL_TMP_Storage__ != null )
+        if( this.__VCL_TMP_Storage__ != null && this.__VCL_TMP_Storage__.Height.IsAssigned() )
           return this.__VCL_TMP_Storage__.Height.Get();
 
         if( Get_Own_Handle() != 0 )

@@ -85,11 +85,11 @@ namespace Ixvotix.VideoLab
 		[Browsable(true)]
 		public int Width
 		{
-			// Reads from local storage first, then from the native component, and returns the
-			// designer default of 50 only when neither exists.
+			// Reads a value held in local storage first, then the native component, and returns
+			// the designer default of 50 only when neither has one.
 			get
 			{
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Width.IsAssigned() )
 					return (int) __VCL_TMP_Storage__.Width.Get();
 
 				if( Get_Own_Handle() != 0 )
@@ -123,7 +123,7 @@ namespace Ixvotix.VideoLab
 		{
 			get
 			{
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Height.IsAssigned() )
 					return (int) __VCL_TMP_Storage__.Height.Get();
 
 				if( Get_Own_Handle() != 0 )

@@ -23,10 +23,10 @@ public DSVideoCompression( Vcl.IVclContainer container, int handle, DSVideoCompr
 	if( container.Get_Has_Storage())
 		__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
+	__m_VCL_Compressions			= new DSVideoCompressionItems(  this, "Compressions", other?.Compressions );
+
 	if( other == null )
 		return;
-
-	__m_VCL_Compressions			= new DSVideoCompressionItems(  this, "Compressions", other.Compressions );
 
 	if( other.__VCL_TMP_Storage__ != null )
 	{
@@ -57,10 +57,10 @@ public DSVideoCompression( Vcl.IVclContainer container, string property_name, DS
 	if( container.Get_Has_Storage())
 		__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
+	__m_VCL_Compressions			= new DSVideoCompressionItems(  this, "Compressions", other?.Compressions );
+
 	if( other == null )
 		return;
-
-	__m_VCL_Compressions			= new DSVideoCompressionItems(  this, "Compressions", other.Compressions );
 
 	if( other.__VCL_TMP_Storage__ != null )
 	{

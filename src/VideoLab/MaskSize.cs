@@ -84,7 +84,7 @@ namespace Ixvotix.VideoLab
 			// 65535 wraps; for example 65536 reads as 0.
 			get
 			{
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Width.IsAssigned() )
 					return (ushort) __VCL_TMP_Storage__.Width.Get();
 
 				if( Get_Own_Handle() != 0 )
@@ -119,7 +119,7 @@ namespace Ixvotix.VideoLab
 		{
 			get
 			{
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Height.IsAssigned() )
 					return (ushort) __VCL_TMP_Storage__.Height.Get();
 
 				if( Get_Own_Handle() != 0 )

@@ -68,14 +68,14 @@ namespace Ixvotix.VideoLab
     {
       get
       {
-        // Storage takes precedence over the handle while it exists.
-        if( this.__VCL_TMP_Storage__ != null )
+        // A value held in storage takes precedence over the handle.
+        if( this.__VCL_TMP_Storage__ != null && this.__VCL_TMP_Storage__.Width.IsAssigned() )
           return this.__VCL_TMP_Storage__.Width.Get();
 
         if( Get_Own_Handle() != 0 )
           return (ushort)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Width" );
 
-        // 50 with neither storage nor handle, matching DefaultValue.
+        // 50 with neither a stored value nor a handle, matching DefaultValue.
         return 50;
       }
 
@@ -102,7 +102,7 @@ namespace Ixvotix.VideoLab
     {
       get
       {
-        if( this.__VCL_TMP_Storage__ != null )
+        if( this.__VCL_TMP_Storage__ != null && this.__VCL_TMP_Storage__.Height.IsAssigned() )
           return this.__VCL_TMP_Storage__.Height.Get();
 
         if( Get_Own_Handle() != 0 )

@@ -86,7 +86,7 @@ namespace Ixvotix.VideoLab
     [System.ComponentModel.Browsable(true)]
     [System.ComponentModel.Editor(typeof(Ixvotix.Design.VideoLabBasic.LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor))]
     [System.ComponentModel.Description("Specifies the custom image transparency color.")]
-    [System.ComponentModel.DefaultValue(System.Drawing.KnownColor.Black)]
+    [System.ComponentModel.DefaultValue(typeof(System.Drawing.Color), "Black")]
     [System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Visible)]
     public System.Drawing.Color TransparentColor
     {

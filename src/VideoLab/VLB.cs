@@ -866,17 +866,15 @@ public VideoCompressionItem(
   	if( container.Get_Has_Storage() )
     	__VCL_TMP_Storage__ = new VideoCompressionItem.__T_VCL_TMP_STORAGE__(); 
   
-  	// When other is null this returns before __m_VCL_KeyFrames is created, so the KeyFrames
-  	// property stays null for this instance.
+    // Key frame settings are copied before the compressor and quality, and are copied whether or
+    // not the source caches; a null source gives the default key frames.
+    __m_VCL_KeyFrames = new KeyFrames( this, "KeyFrames", other?.KeyFrames );
   	if( other == null )
   	{
   		__ConstructFlag = true;
   		return;
   	}
   
-    // Key frame settings are copied before the compressor and quality, and are copied whether or
-    // not the source caches.
-    __m_VCL_KeyFrames = new KeyFrames( this, "KeyFrames", other.KeyFrames );
   	if( other.__VCL_TMP_Storage__ != null )
 		{
   		  if( other.__VCL_TMP_Storage__.Compressor.IsAssigned() )
@@ -942,15 +940,14 @@ public VideoCompressionItem(
   	if( container.Get_Has_Storage() )
     	__VCL_TMP_Storage__ = new VideoCompressionItem.__T_VCL_TMP_STORAGE__(); 
   
-  	// As with the handle-based copy, a null source leaves the key frame child unset.
+    // The key frame settings are copied from the source's child before its own fields.
+    __m_VCL_KeyFrames = new KeyFrames( this, "KeyFrames", other?.KeyFrames );
   	if( other == null )
   	{
   		__ConstructFlag = true;
   		return;
   	}
   
-    // The key frame settings are copied from the source's child before its own fields.
-    __m_VCL_KeyFrames = new KeyFrames( this, "KeyFrames", other.KeyFrames );
   	if( other.__VCL_TMP_Storage__ != null )
 		{
   		  if( other.__VCL_TMP_Storage__.Compressor.IsAssigned() )

@@ -83,10 +83,10 @@ public class VideoCompression : Vcl.VclProperty
 			if( container.Get_Has_Storage() )
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
+			this.__m_VCL_Compressions = new VideoCompressionItems( this, "Compressions", other?.Compressions );
+
 			if( other == null )
 				return;
-				
-			this.__m_VCL_Compressions = new VideoCompressionItems( this, "Compressions", other.Compressions );
 
 			// A source that is still buffering supplies only the values it had assigned; the rest
 			// keep this object's defaults.
@@ -135,10 +135,10 @@ public class VideoCompression : Vcl.VclProperty
 			if( container.Get_Has_Storage() )
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
+			this.__m_VCL_Compressions = new VideoCompressionItems( this, "Compressions", other?.Compressions );
+
 			if( other == null )
 				return;
-				
-			this.__m_VCL_Compressions = new VideoCompressionItems( this, "Compressions", other.Compressions );
 
 			if( other.__VCL_TMP_Storage__ != null ) 
 			{

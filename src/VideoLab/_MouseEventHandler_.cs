@@ -29,13 +29,18 @@ namespace Ixvotix.VideoLab
                     AddReffInt(aHandle, aEventName);
                 }
                 /// <summary>
-                /// Native registration is dropped only once the handler has become null.
+                /// Native registration is dropped only once the handler has become null; until
+                /// then the remaining handlers replace the callback.
                 /// </summary>
                 public void RemoveReff(int aHandle, string aEventName, MouseEventHandler aDelegate)
                 {
                     if (aDelegate == null)
                     {
                         ClearReff(aHandle, aEventName);
+                    }
+                    else
+                    {
+                        mCallBack = aDelegate;
                     }
                 }
                 /// <summary>

@@ -355,6 +355,9 @@ namespace VideoLab.Tests
 				Assert.Equal( 12, NativeEngine.Get<int>( Child( h, "TVTuner" ), "Channel" ) );
 				Assert.True( NativeEngine.Get<bool>( Child( h, "Adjustment" ), "Enabled" ) );
 				Assert.Equal( 33, NativeEngine.Get<int>( Child( Child( h, "Adjustment" ), "Gain" ), "Value" ) );
+
+				capture.Adjustment = null;
+				Assert.Equal( 33, capture.Adjustment.Gain.Value );
 			}
 		}
 

@@ -44,6 +44,7 @@ namespace VideoLab.Tests
 				gen.Enabled = false;
 				gen.ImageSize.Width = 320;
 				Assert.Equal( 0, gen.Get_Own_Handle() );
+				Assert.Equal( 180, gen.ImageSize.Height );
 				Assert.Equal( VideoFormat.RGB, gen.VideoFormat );
 				Assert.Equal( ClockSource.External, gen.ClockSource );
 				Init( gen, false );
@@ -163,6 +164,7 @@ namespace VideoLab.Tests
 				geo.VideoFormat.AutoSelect = true;
 				sync.SynchronizeType = (SynchronizeType)1;
 				Assert.Equal( 7, roi.MaskSize.Width );
+				Assert.Equal( 4, roi.MaskSize.Height );
 				Assert.Equal( ClockSource.External, gen.Generator.ClockSource );
 				Assert.Equal( (InterpolationType)2, geo.InterpolationType );
 				Assert.Equal( (AutoSizebleMode)1, geo.Size.Mode );
@@ -194,6 +196,8 @@ namespace VideoLab.Tests
 				Assert.Equal( VideoFormat.CUSTOM, geo.VideoFormat.Format );
 				Assert.Equal( ClockSource.External, gen.Generator.ClockSource );
 				Assert.Equal( System.Drawing.Color.FromArgb( 255, 0, 0 ), geo.BackgroundColor );
+				gen.Generator = null;
+				Assert.Equal( 90, gen.Generator.ImageSize.Height );
 
 				gen.Start();
 				gen.Pump();

@@ -47,6 +47,9 @@ namespace VideoLab.Tests
 				NativeEngine.Set( ih, "FOURCC", 0x44495658u );
 				Assert.Equal( "Xvid codec", item.Name );
 				Assert.Equal( 0x44495658u, item.GetFOURCC() );
+				Assert.Equal( 25u, new VideoCompressionItem( logger.Compression.Compressions, "Item1", null ).KeyFrames.Period );
+				logger.Compression = null;
+				Assert.Equal( Child( h, "Compression", "Compressions" ), logger.Compression.Compressions.Get_Own_Handle() );
 
 				long frame = 0;
 				logger.Progress += ( s, e ) => frame = e.CurrentFrame;
@@ -91,6 +94,8 @@ namespace VideoLab.Tests
 				Assert.Equal( 5, NativeEngine.Get<int>( ih, "KeyFrameRate" ) );
 				Assert.Equal( 30, NativeEngine.Get<int>( ih, "WindowSize" ) );
 				Assert.Equal( 4, NativeEngine.Get<int>( ih, "PFramesPerKeyFrame" ) );
+				logger.VideoCompression = null;
+				Assert.Equal( Child( h, "VideoCompression", "Compressions" ), logger.VideoCompression.Compressions.Get_Own_Handle() );
 				Assert.Equal( Child( h, "Graph" ), logger.Graph.Get_Own_Handle() );
 				Assert.True( logger.TextInputPin.IsRegistered );
 
